@@ -1288,7 +1288,7 @@ public class GameMain : MonoBehaviour
         {
             GameObject.Find("额外功能").transform.Find("1").gameObject.SetActive(true);
 
-            GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+            GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<upstarMask>().开始进入动画(this);
            
             主界面指引 += 1;
             动画完毕 = false;
@@ -1296,7 +1296,7 @@ public class GameMain : MonoBehaviour
         }else if (主界面指引 == 1)
         {
             GameObject.Find("额外功能").transform.Find("2").gameObject.SetActive(true);
-            GameObject.Find("额外功能").transform.Find("2").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+            GameObject.Find("额外功能").transform.Find("2").gameObject.GetComponent<upstarMask>().开始进入动画(this);
             主界面指引 += 1;
             动画完毕 = false;
 
@@ -1304,7 +1304,7 @@ public class GameMain : MonoBehaviour
         else if (主界面指引 == 2)
         {
             GameObject.Find("额外功能").transform.Find("3").gameObject.SetActive(true);
-            GameObject.Find("额外功能").transform.Find("3").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+            GameObject.Find("额外功能").transform.Find("3").gameObject.GetComponent<upstarMask>().开始进入动画(this);
 			主界面指引 += 1;
             动画完毕 = false;
             
@@ -1350,7 +1350,7 @@ public class GameMain : MonoBehaviour
                     else
                     {
                         GameObject.Find("额外功能").transform.Find("1").gameObject.SetActive(true);
-                        GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                        GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                         GameObject.Find("额外功能").transform.Find("1").transform.Find("GameObject").gameObject.SetActive(true);
                         主界面指引 += 1;
                         动画完毕 = false;
@@ -1360,7 +1360,7 @@ public class GameMain : MonoBehaviour
 				if(主界面指引==4){
 					
                 GameObject.Find("额外功能").transform.Find("4").gameObject.SetActive(true);
-                GameObject.Find("额外功能").transform.Find("4").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                GameObject.Find("额外功能").transform.Find("4").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                     主界面指引 += 1;
                     动画完毕 = false;
 				}
@@ -1388,7 +1388,7 @@ public class GameMain : MonoBehaviour
                     else
                     {
                         GameObject.Find("额外功能").transform.Find("1").gameObject.SetActive(true);
-                        GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                        GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                         GameObject.Find("额外功能").transform.Find("1").transform.Find("GameObject").gameObject.SetActive(true);
                         主界面指引 += 1;
                         动画完毕 = false;
@@ -1397,7 +1397,7 @@ public class GameMain : MonoBehaviour
 				}
 
                 GameObject.Find("额外功能").transform.Find("5").gameObject.SetActive(true);
-                GameObject.Find("额外功能").transform.Find("5").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                GameObject.Find("额外功能").transform.Find("5").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                     主界面指引 += 1;
                     动画完毕 = false;
                
@@ -1423,7 +1423,7 @@ public class GameMain : MonoBehaviour
                     else
                     {
                         GameObject.Find("额外功能").transform.Find("1").gameObject.SetActive(true);
-                        GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                        GameObject.Find("额外功能").transform.Find("1").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                         GameObject.Find("额外功能").transform.Find("1").transform.Find("GameObject").gameObject.SetActive(true);
                         主界面指引 += 1;
                         动画完毕 = false;
@@ -1432,7 +1432,7 @@ public class GameMain : MonoBehaviour
 				}
 
                 GameObject.Find("额外功能").transform.Find("6").gameObject.SetActive(true);
-                GameObject.Find("额外功能").transform.Find("6").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                GameObject.Find("额外功能").transform.Find("6").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                     主界面指引 += 1;
                     动画完毕 = false;
             }
@@ -1460,7 +1460,7 @@ public class GameMain : MonoBehaviour
                         {
 							
 							GameObject.Find("额外功能").transform.Find("7").gameObject.SetActive(true);
-							GameObject.Find("额外功能").transform.Find("7").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+							GameObject.Find("额外功能").transform.Find("7").gameObject.GetComponent<upstarMask>().开始进入动画(this);
 							GameObject.Find("额外功能").transform.Find("7").transform.Find("GameObject").gameObject.SetActive(true);
                             主界面指引 += 1;
                             动画完毕 = false;
@@ -1469,7 +1469,7 @@ public class GameMain : MonoBehaviour
 						}
 
 							GameObject.Find("额外功能").transform.Find("8").gameObject.SetActive(true);
-							GameObject.Find("额外功能").transform.Find("8").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+							GameObject.Find("额外功能").transform.Find("8").gameObject.GetComponent<upstarMask>().开始进入动画(this);
 							主界面指引 += 1;
 							动画完毕 = false;
             }
@@ -1487,7 +1487,7 @@ public class GameMain : MonoBehaviour
             else
             {
                 GameObject.Find("额外功能").transform.Find("10").gameObject.SetActive(true);
-                GameObject.Find("额外功能").transform.Find("10").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                GameObject.Find("额外功能").transform.Find("10").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                 主界面指引 += 1;
                 动画完毕 = false;
             }
@@ -1502,7 +1502,7 @@ public class GameMain : MonoBehaviour
             else
             {
                 GameObject.Find("额外功能").transform.Find("11").gameObject.SetActive(true);
-                GameObject.Find("额外功能").transform.Find("11").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                GameObject.Find("额外功能").transform.Find("11").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                 主界面指引 += 1;
                 动画完毕 = false;
             }
@@ -1517,7 +1517,7 @@ public class GameMain : MonoBehaviour
             else
             {
                 GameObject.Find("额外功能").transform.Find("12").gameObject.SetActive(true);
-                GameObject.Find("额外功能").transform.Find("12").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                GameObject.Find("额外功能").transform.Find("12").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                 主界面指引 += 1;
                 动画完毕 = false;
             }
@@ -1527,14 +1527,14 @@ public class GameMain : MonoBehaviour
             // Step 14 gives 1000000 food once, when its overlay is shown.
             JumaoObj.gameObject.GetComponent<MaoMoudle>().addFood(1000000);
             GameObject.Find("额外功能").transform.Find("13").gameObject.SetActive(true);
-            GameObject.Find("额外功能").transform.Find("13").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+            GameObject.Find("额外功能").transform.Find("13").gameObject.GetComponent<upstarMask>().开始进入动画(this);
             主界面指引 += 1;
             动画完毕 = false;
         }
         else if (主界面指引 == 15)
         {
             GameObject.Find("额外功能").transform.Find("14").gameObject.SetActive(true);
-            GameObject.Find("额外功能").transform.Find("14").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+            GameObject.Find("额外功能").transform.Find("14").gameObject.GetComponent<upstarMask>().开始进入动画(this);
             主界面指引 += 1;
             动画完毕 = false;
         }
@@ -1558,7 +1558,7 @@ public class GameMain : MonoBehaviour
                     {
 
                         GameObject.Find("额外功能").transform.Find("7").gameObject.SetActive(true);
-                        GameObject.Find("额外功能").transform.Find("7").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                        GameObject.Find("额外功能").transform.Find("7").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                         GameObject.Find("额外功能").transform.Find("7").transform.Find("GameObject").gameObject.SetActive(true);
                         主界面指引 += 1;
                         动画完毕 = false;
@@ -1567,7 +1567,7 @@ public class GameMain : MonoBehaviour
                 }
 
                     GameObject.Find("额外功能").transform.Find("9").gameObject.SetActive(true);
-                    GameObject.Find("额外功能").transform.Find("9").gameObject.GetComponent<maskAnima>().开始进入动画(this);
+                    GameObject.Find("额外功能").transform.Find("9").gameObject.GetComponent<upstarMask>().开始进入动画(this);
                     主界面指引 += 1;
                     动画完毕 = false;
             }

@@ -29,6 +29,7 @@ public class upstarMask : MonoBehaviour
 
     public void 开始进入动画(GameMain _gm)
     {
+        gm = _gm;
         进入动画 = true;
         mat.SetFloat("_LengthRate", 最大值);
     }
@@ -79,6 +80,7 @@ public class upstarMask : MonoBehaviour
             {
                 退出动画 = false;
                 mat.SetFloat("_LengthRate", 最大值);
+                gm.动画完毕 = true;
             }
         }
     }
