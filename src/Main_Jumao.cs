@@ -2024,7 +2024,7 @@ public partial class Main_Jumao : MonoBehaviour
 			}
 			if (j < outCount)
 			{
-				GameMain.CZMaoXinXi cZMaoXinXi = (GameMain.CZMaoXinXi)GMmanager.chuzhengdemao[j];
+				GameMain.CZMaoXinXi cZMaoXinXi = Array.FindAll((GameMain.CZMaoXinXi[])GMmanager.chuzhengdemao.ToArray(typeof(GameMain.CZMaoXinXi)), (GameMain.CZMaoXinXi cz) => cz.type == mao)[j];
 				initAddmao(cZMaoXinXi.type - 1, cZMaoXinXi.dian, isJumao);
 			}
 			else

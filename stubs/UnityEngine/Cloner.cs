@@ -54,7 +54,7 @@ namespace UnityEngine
                 {
                     if (f.IsInitOnly) continue;
                     if (f.Name == "parentTransform" || f.Name == "children" || f.Name == "started" || f.Name == "coroutines") continue;
-                    bool serialized = f.IsPublic && !f.IsNotSerialized || f.GetCustomAttribute<SerializeField>() != null;
+                    bool serialized = f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0 || f.GetCustomAttribute<SerializeField>() != null;
                     if (!engine && !serialized) continue;
                     object value = f.GetValue(from);
                     f.SetValue(to, Map(value, map, engine));
