@@ -109,10 +109,11 @@ namespace CatGame
 
         void Hold(GameObject go, int frames)
         {
+            Vector3 over = Camera.main.WorldToScreenPoint(go.transform.position);
             Host.SetHovered(go);
-            Host.SetMouse(true, Input.mousePosition);
+            Host.SetMouse(true, over);
             Host.Frames(frames);
-            Host.SetMouse(false, Input.mousePosition);
+            Host.SetMouse(false, over);
             Host.Frame();
             Host.SetHovered(null);
         }
