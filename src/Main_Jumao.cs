@@ -1398,7 +1398,9 @@ public partial class Main_Jumao : MonoBehaviour
 			huangmao.y -= 1f;
 			break;
 		}
-		base.gameObject.GetComponent<MaoMoudle>().deleteMaoSize(4);
+		maoSize--;
+		mZhi.mao--;
+		base.gameObject.GetComponent<MaoMoudle>().deleteMaoSize(1);
 		SoundManager.Instance.PlayEffect(SoundName.tisheng);
 		addHuangmao(obj.transform.localPosition);
 	}
