@@ -480,6 +480,7 @@ public class GameMain : MonoBehaviour
             if (自动 > 0){
                 自动--;
             }
+            JumaoScript.syncStoreShow();
             saveData();
         }
     }
@@ -1248,7 +1249,7 @@ public class GameMain : MonoBehaviour
             {
                 GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 48;
             }
-            gameObject.GetComponent<MaoMoudle>().addFood(jiang);
+            JumaoObj.GetComponent<MaoMoudle>().addFood(jiang);
         }
         if (type == 14)
         {
@@ -1260,7 +1261,7 @@ public class GameMain : MonoBehaviour
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jangliguangbi").gameObject.SetActive(true);
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().text = jiang.ToString();
 			GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 36;
-            gameObject.GetComponent<MaoMoudle>().addFood(jiang);
+            JumaoObj.GetComponent<MaoMoudle>().addFood(jiang);
         }
 
         // The ready flag is cleared and a new ad is preloaded after every callback, so the next
