@@ -69,6 +69,7 @@ namespace CatGame
             GameObject zhuyao = Ui("zhuyao", canvass);
             GameObject beijing = Ui("beijing", zhuyao).With<Image>();
             GameObject kaishi = Ui("开始", canvass).With<Image>().With<Button>().With<AudioSource>();
+            kaishi.GetComponent<AudioSource>().clip = new AudioClip { name = "click" };
             GameObject chibang1 = Ui("chibang1", kaishi).With<Image>();
             GameObject chibang2 = Ui("chibang2", kaishi).With<Image>();
             GameObject zi = Label("zi", kaishi);
@@ -93,7 +94,8 @@ namespace CatGame
 
         static void BuildBgMap(GameObject mainT)
         {
-            GameObject bgMap = Go("bg_map", mainT).With<GameMain>().With<JsonConfig>().With<AudioSource>();
+            // No AudioSource of its own: the music source SoundManager adds is the one shooterSystem reads the volume from.
+            GameObject bgMap = Go("bg_map", mainT).With<GameMain>().With<JsonConfig>();
             for (int i = 1; i <= 5; i++)
             {
                 GameObject nest = Go("maojiao" + i, bgMap).With<MaoJiao>().With<AudioSource>();
@@ -296,10 +298,11 @@ namespace CatGame
 
             GameObject mao = Go("mao", tanqiu).With<shooterSystem>().With<SpriteRenderer>();
             GameObject maoLine = Go("xian", mao).With<zhizhen>().With<SpriteRenderer>();
-            Go("mubiao", maoLine);
+            // The aim point lies ahead of the line (the cannon is turned 180°), so shots follow the aim.
+            Go("mubiao", maoLine).transform.localPosition = new Vector3(0, -1f, 0);
             GameObject enemy = Go("敌人", tanqiu, false).With<shooterSystem>().With<SpriteRenderer>();
             GameObject enemyLine = Go("xian", enemy).With<zhizhen>();
-            Go("mubiao", enemyLine);
+            Go("mubiao", enemyLine).transform.localPosition = new Vector3(0, -1f, 0);
 
             GameObject canvas = Ui("Canvas", tanqiu).With<CanvasScaler>().With<Animator>();
             GameObject score = Label("fenshu", canvas);
@@ -344,10 +347,12 @@ namespace CatGame
             zhizhen aim = maoLine.GetComponent<zhizhen>();
             aim.slider = slider.GetComponent<Slider>();
             aim.maoObj = mao;
+            aim.oldValue = 0.5f; // the line starts straight at the slider's middle
             zhizhen enemyAim = enemyLine.GetComponent<zhizhen>();
             enemyAim.slider = slider2.GetComponent<Slider>();
             enemyAim.maoObj = enemy;
             enemyAim.敌人 = true;
+            enemyAim.oldValue = 0.5f;
         }
 
         static GameObject Ball(int n)

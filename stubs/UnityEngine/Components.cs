@@ -135,7 +135,9 @@ namespace UnityEngine
 
     public class CanvasGroup : Component
     {
-        public float alpha = 1f;
+        float a = 1f;
+        /// <summary>Clamped to 0..1, as Unity does.</summary>
+        public float alpha { get { return a; } set { a = Mathf.Clamp01(value); } }
         public bool interactable = true;
         public bool blocksRaycasts = true;
     }
