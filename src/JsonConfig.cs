@@ -69,6 +69,8 @@ public class JsonConfig : MonoBehaviour
             gm.tishi[1] = (int)data["tishi"][1];
             gm.pkSize = (int)data["pkSize"];
             gm.maojiao = (int)data["maojiao"];
+            // The nests opened before stay open.
+            gm.openMaojiao();
             gm.限制广告 = (int)data["限制广告"];
             gm.广告次数 = (int)data["广告次数"];
             gm.总游戏时间判断 = (int)data["总游戏时间判断"];

@@ -25,7 +25,8 @@ public class SoundManager : MonoBehaviour
     public AudioSource m_ASEffect;
 
     /// <summary>
-    /// Creates the music and effect sources once and loads the sound bundle.
+    /// Creates the music and effect sources once, loads the sound bundle and starts the main game's
+    /// music.
     /// </summary>
     public void Init()
     {
@@ -37,6 +38,7 @@ public class SoundManager : MonoBehaviour
         }
         AssetBundleManager.Instance.Init();
         AssetBundleManager.Instance.LoadAssetBundle(AssetBundleNames.sound);
+        PlayBGM(SoundName.cirmusic, 1f);
     }
 
     public void PlayBGM(SoundName name, float volume)
