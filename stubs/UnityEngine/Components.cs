@@ -71,7 +71,6 @@ namespace UnityEngine
         /// <summary>The clips started with PlayOneShot, in order, for the host to read.</summary>
         public readonly System.Collections.Generic.List<AudioClip> OneShots = new System.Collections.Generic.List<AudioClip>();
         public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip clip, float volumeScale) { OneShots.Add(clip); }
     }
 
@@ -100,9 +99,8 @@ namespace UnityEngine
         public bool simulated = true;
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            velocity = velocity + force / mass * (mode == ForceMode2D.Force ? Host.FixedStep : 1f);
+            velocity = velocity + force / mass *  (mode == ForceMode2D.Force ? Host.FixedStep : 1f);
         }
-        public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
         internal void Step(float dt)
         {
             if (simulated) transform.position = transform.position + (Vector3)(velocity * dt);
@@ -128,9 +126,7 @@ namespace UnityEngine
         }
         public GameObject gameObject { get; private set; }
         public Transform transform { get { return gameObject.transform; } }
-        public Collider2D collider { get { return gameObject.GetComponent<Collider2D>(); } }
         public ContactPoint2D[] contacts { get { return contactPoints; } }
-        public ContactPoint2D GetContact(int index) { return contactPoints[index]; }
     }
 
     public class CanvasGroup : Component
@@ -138,7 +134,5 @@ namespace UnityEngine
         float a = 1f;
         /// <summary>Clamped to 0..1, as Unity does.</summary>
         public float alpha { get { return a; } set { a = Mathf.Clamp01(value); } }
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
     }
 }

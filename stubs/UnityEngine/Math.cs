@@ -142,6 +142,5 @@ namespace UnityEngine
         {
             return minInclusive + generator.Next(0, 16777217) / 16777216f * (maxInclusive - minInclusive);
         }
-        public static float value { get { return (float)generator.NextDouble(); } }
     }
 }

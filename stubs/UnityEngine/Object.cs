@@ -66,7 +66,6 @@ namespace UnityEngine
             if (obj == null) return;
             Host.pendingDestroys.Add(new KeyValuePair<double, Object>(Time.time + t, obj));
         }
-        public static void DestroyImmediate(Object obj) { Host.DestroyNow(obj); }
     }
 
     public sealed class GameObject : Object
@@ -74,7 +73,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -83,7 +81,6 @@ namespace UnityEngine
             Host.roots.Add(this);
             foreach (Type t in types) if (t != typeof(RectTransform) && t != typeof(Transform)) AddComponent(t);
         }
-        internal GameObject(bool bare) { }
 
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
@@ -115,11 +112,7 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && c is T t) return t;
             return default(T);
         }
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
+
         public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(); }
 
         public static GameObject Find(string name)
@@ -158,9 +151,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
         public override string name { get { return owner.name; } set { owner.name = value; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T[] GetComponentsInChildren<T>()
         {
             var found = new List<T>();
@@ -178,7 +169,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class Coroutine
@@ -209,18 +199,9 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToArray())
                 if (co.stack.Contains(routine)) StopCoroutine(co);
         }
-        public void StopAllCoroutines() { foreach (Coroutine co in coroutines.ToArray()) StopCoroutine(co); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }
-    public class CustomYieldInstruction : IEnumerator
-    {
-        public virtual bool keepWaiting { get { return false; } }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
@@ -231,8 +212,6 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSecondsRealtime(float time) { seconds = time; }
     }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 }
 
 namespace UnityEngine
