@@ -33,26 +33,22 @@ public partial class Main_Jumao
 		cat.GetComponent<MaoMove>().index = maoAll;
 		cat.GetComponent<MaoMove>().重置目标(false);
 		maoAll++;
-		ArrayList list = baimaoList;
+		ArrayList list = 获取猫类型list(cat);
 		ArrayList exp = baimaoexp;
 		if (mao == 1)
 		{
-			list = heimaoList;
 			exp = heimaoexp;
 		}
 		if (mao == 2)
 		{
-			list = lanmaoList;
 			exp = lanmaoexp;
 		}
 		if (mao == 3)
 		{
-			list = hongmaoList;
 			exp = hongmaoexp;
 		}
 		if (mao == 4)
 		{
-			list = huangmaoList;
 			exp = huangmaoexp;
 		}
 		Vector2 saved = (Vector2)exp[list.Count];
