@@ -121,6 +121,8 @@ public class startGame : MonoBehaviour
             GameObject.Find("Canvass").transform.Find("加载动画").GetComponent<Animator>().enabled = true;
             GameObject.Find("Canvass").transform.Find("加载动画").GetComponent<Animator>().Play("加载界面");
         }
+        // While the teardown is armed, the start screen and its music fade a step each call.
+        if (isClose) startCloseStartWindow();
         // Armed by startGames. 3.5 s after the click the start screen is switched off, and isClose
         // is cleared so this runs once. GameObject.Find sees only active objects, so once
         // deactivated these can be reached again only through Transform.Find from an active

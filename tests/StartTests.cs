@@ -8,7 +8,7 @@ namespace CatGame.Tests
     public class StartTests
     {
         [Fact]
-        public void TheLaunchLoadsThenPlaysMusicAndTheStartButtonLoadsTheGameAndTearsTheScreenDown()
+        public void TheLaunchLoadsThenPlaysMusicAndTheStartButtonLoadsTheGameFadesAndTearsTheScreenDown()
         {
             var game = new Game();
             game.Run("frames 1");
@@ -38,8 +38,15 @@ namespace CatGame.Tests
             Assert.NotEmpty(game.Text("start/Canvass/加载动画/其他/Text"));
             Assert.Equal(new[] { 0f, 0f, 0f }, new[] { sound.m_ASBGM.volume, sound.m_ASEffect.volume, game.Get<AudioSource>("bg_map/maojiao1").volume });
             Assert.Equal("jiazai", sound.m_ASEffect.OneShots.Last().name);
+            Assert.Equal(0.985f, game.Get<Image>("start/Canvass/zhuyao/beijing").color.a, 4);
 
-            game.Run("seconds 3.6");
+            game.Run("seconds 1.5");
+            Assert.True(game.Active("start/Canvass/zhuyao"));
+            foreach (string part in new[] { "Canvass/zhuyao/beijing", "Canvass/开始", "Canvass/开始/chibang1", "Canvass/开始/chibang2", "Canvass/开始/zi" })
+                Assert.True(game.Get<Graphic>("start/" + part).color.a <= 0, part);
+            Assert.True(game.Get<SpriteRenderer>("start/startimage").color.a <= 0);
+
+            game.Run("seconds 2.1");
             Assert.Equal(new[] { 1f, 1f, 1f }, new[] { sound.m_ASBGM.volume, sound.m_ASEffect.volume, game.Get<AudioSource>("bg_map/maojiao1").volume });
             foreach (string part in new[] { "Canvass/开始", "Canvass/动态", "Canvass/加载动画", "Canvass/biaoti", "插图", "Canvass/其他", "Canvass/zhuyao" })
                 Assert.False(game.Active("start/" + part), part);
@@ -61,18 +68,6 @@ namespace CatGame.Tests
             game.Run("seconds 0.2", "call start startGame 关闭或开启动态");
             Assert.True(game.Active("start/插图"));
             Assert.False(game.Active("start/静态插图"));
-        }
-
-        [Fact]
-        public void TheStartWindowFadeLowersEveryGraphicAndTheMusicAStepACall()
-        {
-            var game = new Game();
-            game.Run("seconds 4");
-            for (int i = 0; i < 20; i++) game.Run("call start startGame startCloseStartWindow");
-            foreach (string part in new[] { "Canvass/zhuyao/beijing", "Canvass/开始", "Canvass/开始/chibang1", "Canvass/开始/chibang2", "Canvass/开始/zi" })
-                Assert.Equal(0.7f, game.Get<Graphic>("start/" + part).color.a, 4);
-            Assert.Equal(0.7f, game.Get<SpriteRenderer>("start/startimage").color.a, 4);
-            Assert.Equal(0.7f, game.Get<AudioSource>("start").volume, 4);
         }
     }
 }
