@@ -464,12 +464,12 @@ public class GameMain : MonoBehaviour
     {
         // The day index is whole days since DateTime(0), using local time. The reset fires once
         // when the integer part grows, for example from 738000.9 to 738001.0 at local midnight. It
-        // also fires on the first run, when gameTime is still 0.
+        // also fires on the first run, when gameTime is still 0, but that first reset leaves the
+        // first run's day of 自动.
         System.TimeSpan cha = System.DateTime.Now - new DateTime(0);
         double 现在 = cha.TotalDays;
         if (((int)现在 - gameTime) > 0)
         {
-            gameTime = (int)现在;
             // The daily reset clears the used entries and overflow count, restores 3 free pk plays
             // and 10 ad allowance, and uses up one day of 自动.
             curCZsize = 0;
@@ -477,9 +477,10 @@ public class GameMain : MonoBehaviour
 			pkSize = 3;
             限制广告 = 10;
             // 自动 counts the remaining days of auto mode. It never goes below 0 here.
-            if (自动 > 0){
+            if (自动 > 0 && gameTime > 0){
                 自动--;
             }
+            gameTime = (int)现在;
             JumaoScript.syncStoreShow();
             saveData();
         }

@@ -41,8 +41,9 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 11: auto mode is bought with an ad (3 days); the white toggle then sends the white
-        // cat by itself (back after 8 s with its food); each daily reset uses up one day.
+        // Job 11: the first run gives one day of auto mode, which the first daily reset leaves;
+        // the white toggle then sends the white cat by itself (back after 8 s with its food); each
+        // later daily reset uses up one day, and an ad buys 3 more.
         [Fact]
         public void AutoExpeditionsSendCatsAndTheDailyResetUsesADay()
         {
@@ -50,11 +51,7 @@ namespace CatGame.Tests
             game.Get<mUIScript>("shezhi").getBaimao();
             GameObject cat = Cat(game.Jumao.baimaoList, 0);
             long food = game.Food;
-            game.Run("call bg_map GameMain 开启自动 1");
-            Assert.False(game.GM.白猫自动);
-            Assert.StartsWith("观看广告开启自动功能", game.Text("tishichuangkou/Text"));
-            game.Run("call jumao Main_Jumao tishichuangkoudianji", "frames 2");
-            Assert.Equal(3, game.GM.自动);
+            Assert.Equal(1, game.GM.自动);
 
             game.Run("call bg_map GameMain 开启自动 1", "frames 1");
             Assert.True(game.GM.白猫自动);
@@ -65,6 +62,14 @@ namespace CatGame.Tests
             Assert.Equal(8, away.overTime - Time.time, 1);
             game.Run("seconds 20");
             Assert.Equal(food + 100, game.Food);
+
+            game.GM.gameTime -= 1;
+            game.Run("frames 10");
+            Assert.Equal(0, game.GM.自动);
+            game.Run("call bg_map GameMain 开启自动 1");
+            Assert.StartsWith("观看广告开启自动功能", game.Text("tishichuangkou/Text"));
+            game.Run("call jumao Main_Jumao tishichuangkoudianji", "frames 2");
+            Assert.Equal(3, game.GM.自动);
 
             game.GM.gameTime -= 1;
             game.Run("frames 10");
