@@ -70,15 +70,21 @@ namespace CatGame
             return words.ToArray();
         }
 
-        /// <summary>The first name as GameObject.Find finds it, the rest as Transform.Find finds it.</summary>
+        /// <summary>The first name as GameObject.Find finds it, the rest as Transform.Find finds it;
+        /// a later name ending in #K is the K-th child of that name, counting from 1.</summary>
         public static GameObject Path(string path)
         {
-            string[] parts = path.Split(new[] { '/' }, 2);
+            string[] parts = path.Split('/');
             GameObject go = GameObject.Find(parts[0]);
             if (go == null) throw new ArgumentException("no active object named " + parts[0]);
-            if (parts.Length == 1) return go;
-            Transform t = go.transform.Find(parts[1]);
-            if (t == null) throw new ArgumentException("no object at " + path);
+            Transform t = go.transform;
+            foreach (string part in parts.Skip(1))
+            {
+                string[] name = part.Split('#');
+                int k = name.Length > 1 ? int.Parse(name[1]) : 1;
+                t = t.Cast<Transform>().Where(c => c != null && c.gameObject.name == name[0]).Skip(k - 1).FirstOrDefault();
+                if (t == null) throw new ArgumentException("no object at " + path);
+            }
             return t.gameObject;
         }
 

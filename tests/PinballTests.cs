@@ -99,8 +99,7 @@ namespace CatGame.Tests
             Assert.Equal(0.015f, game.Get<Image>("fenshu/paodan1").fillAmount, 4);
 
             int qiu2 = Balls().Count(b => b.name == "qiu2(Clone)");
-            Collide(first.gameObject, shot.gameObject);
-            game.Run("frames 1");
+            game.Run("collide qiu/qiu1(Clone)#1 qiu/qiu1(Clone)#" + Balls().Count(b => b.name == "qiu1(Clone)"), "frames 1");
             Assert.Equal(200, mao.fenshu);
             Assert.Equal(qiu2 + 1, Balls().Count(b => b.name == "qiu2(Clone)"));
             Assert.True(first == null && shot == null);
