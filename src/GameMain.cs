@@ -716,9 +716,8 @@ public class GameMain : MonoBehaviour
     //获取弹球倍数
     public int getJSbeishu()
     {
-        // n uses gameSize only when it is above 150, where it is capped at 150. Otherwise n comes
-        // from 总游戏时间. A value of 0 becomes 1, so the lookup never asks for key "0". Any other n
-        // must exist as a key in boll_award.
+        // n is the level gameSize, capped at 150 as in setBiSaiInfo. A value of 0 becomes 1, so the
+        // lookup never asks for key "0".
         int n;
         if (gameSize > 150)
         {
@@ -726,7 +725,7 @@ public class GameMain : MonoBehaviour
         }
         else
         {
-            n = 总游戏时间;
+            n = gameSize;
         }
         if (n == 0)
         {

@@ -14,6 +14,8 @@ namespace CatGame.Tests
         static Game Match(bool sentOut = true, bool tutorial = true, bool effects = true)
         {
             var game = new Game().Start();
+            // Five hours played: the surplus percent still follows the level (row 1: 11 + 100).
+            game.GM.总游戏时间 = 5;
             game.Run(sentOut ? "call bg_map GameMain qingzishangchang" : "call bg_map GameMain jiazaijiemian 1 false", "seconds 5");
             if (tutorial)
                 for (int n = 1; n <= 19; n++) game.Run("call " + Mao + "openTishi2 " + n);
