@@ -51,8 +51,7 @@ public class RotationSelf : MonoBehaviour {
 	}
 	// 结束旋转
 	public void closeRotation(){
-		// An all-zero quaternion is read here as no rotation.
-		transform.rotation= new Quaternion(0,0,0,0);
+		transform.rotation= Quaternion.identity;
 		isRun= false;
 	}
 	// 开启旋转
