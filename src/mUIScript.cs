@@ -759,7 +759,7 @@ public class mUIScript : MonoBehaviour
         {
             if (升阶消耗数量 < 0)
             {
-                jumaoObj.GetComponent<MaoMoudle>().addFood(升阶消耗数量 - 升阶保存数量);
+                jumaoObj.GetComponent<MaoMoudle>().addFood(Mathf.Abs(升阶消耗数量) - 升阶保存数量);
             }
             else
             {
