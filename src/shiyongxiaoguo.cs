@@ -24,7 +24,7 @@ public class shiyongxiaoguo : MonoBehaviour {
 		transform.position= Vector3.MoveTowards(transform.position,mubiao,speedUp);
 		Vector3 a = transform.position -  mubiao;
 		// 调用 must be assigned before arrival, or invoking null throws.
-		if(Mathf.Abs(a.x+a.y)<=0.003f){
+		if(Mathf.Abs(a.x)+Mathf.Abs(a.y)<=0.003f){
 			调用();
 			Destroy(this.gameObject);
 		}

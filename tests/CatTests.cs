@@ -339,6 +339,22 @@ namespace CatGame.Tests
         }
 
         [Fact]
+        public void AFeedCountsOnlyWhenItReachesTheCat()
+        {
+            var game = new Game(1).Start();
+            Ui(game).getBaimao();
+            game.Run("frames 1");
+            MaoMove cat = Cat("mao0");
+            // x + y here is that of the feed's start (-2.3, 3.55), far away.
+            cat.transform.localPosition = new Vector3(1f, 0.25f);
+            game.Run("hold maoguanli/mao0 1");
+            Assert.Equal(0, cat.经验);
+            Assert.NotNull(GameObject.Find("食用效果(Clone)"));
+            game.Run("seconds 1");
+            Assert.Equal(1, cat.经验);
+        }
+
+        [Fact]
         public void AStarThatTurnsTheCatYellowKeepsTheCatCount()
         {
             // Seed 6 draws under 500 of 10000 when the first star comes.
