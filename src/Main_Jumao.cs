@@ -581,12 +581,12 @@ public partial class Main_Jumao : MonoBehaviour
 	}
 
 	/// <summary>
-	/// At max level the form advances, growth resets to 0, and the method calls itself once to
-	/// switch visuals. After the reset the level is no longer max, so the recursion stops.
+	/// At max level the form advances, up to form 3, growth resets to 0, and the method calls itself
+	/// once to switch visuals. After the reset the level is no longer max, so the recursion stops.
 	/// </summary>
 	public void 检测拟态()
 	{
-		if (GMmanager.getCurLevel().x == (float)maxLevel)
+		if (GMmanager.getCurLevel().x == (float)maxLevel && 拟态 < 3)
 		{
 			拟态++;
 			growUp = 0;

@@ -82,6 +82,13 @@ namespace CatGame.Tests
             game.Start();
             Assert.Equal(1, game.Jumao.拟态);
             Assert.True(game.Active("jumao/形态1"));
+            // Form 3 is the last: its top level keeps it.
+            game.Jumao.拟态 = 3;
+            game.Jumao.growUp = 979;
+            Feed(game, 1);
+            game.Run("frames 1");
+            Assert.Equal(new[] { 3, 980 }, new[] { game.Jumao.拟态, game.Jumao.growUp });
+            Assert.True(game.Active("jumao/形态3"));
             Assert.Empty(game.Exceptions);
         }
 
