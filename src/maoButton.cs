@@ -61,6 +61,10 @@ public class maoButton : MonoBehaviour
     }
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            鼠标抬起();
+        }
         // Nothing runs until the first press creates the bar.
         if (type == false || m经验条 == null)
         {
@@ -257,7 +261,7 @@ public class maoButton : MonoBehaviour
     public void 鼠标抬起()
     {
         // Releases are ignored while the store, the upgrade window or the settings panel is open.
-        // This also runs from FixedUpdate on any release, even when the pointer is not over this
+        // This also runs from Update on any release, even when the pointer is not over this
         // cat.
         if (m经验条 == null || GameObject.Find("Main").transform.Find("Canvas").transform.Find("storeBack").gameObject.activeInHierarchy == true
             || GameObject.Find("shezhi").gameObject.GetComponent<mUIScript>().升阶窗口 == true
@@ -384,10 +388,6 @@ public class maoButton : MonoBehaviour
         if (bianxiao == true)
         {
             变小();
-        }
-        if (Input.GetMouseButtonUp(0))
-        {
-            鼠标抬起();
         }
 
     }
