@@ -136,6 +136,7 @@ public class startGame : MonoBehaviour
             isClose = false;
             GameObject.Find("Canvass").transform.Find("biaoti").gameObject.SetActive(false);
             GameObject.Find("start").transform.Find("插图").gameObject.SetActive(false);
+            GameObject.Find("start").transform.Find("静态插图").gameObject.SetActive(false);
             GameObject.Find("其他").gameObject.SetActive(false);
             GameObject.Find("Canvass").transform.Find("zhuyao").gameObject.SetActive(false);
 

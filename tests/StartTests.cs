@@ -68,6 +68,10 @@ namespace CatGame.Tests
             game.Run("seconds 0.2", "call start startGame 关闭或开启动态");
             Assert.True(game.Active("start/插图"));
             Assert.False(game.Active("start/静态插图"));
+
+            // The static art chosen, the start button's teardown closes it too.
+            game.Run("seconds 5.1", "call start startGame 关闭或开启动态", "call start startGame startGames", "seconds 4");
+            Assert.False(game.Active("start/静态插图"));
         }
     }
 }
