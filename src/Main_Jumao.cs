@@ -359,8 +359,8 @@ public partial class Main_Jumao : MonoBehaviour
 			限制数量 = mZhi.mao;
 			fpsUp = 0;
 			// Integer division. With a cap of 30 the bonus is 60 / 6 = 10, and with a cap of 12 it
-			// is 60 / 2 = 30.
-			系统增益 = 60 / (限制数量 / 5);
+			// is 60 / 2 = 30. A cap under 10 divides by 1.
+			系统增益 = 60 / Mathf.Max(限制数量 / 5, 1);
 			// Results above 36 are replaced by 6.
 			if (系统增益 > 36f)
 			{

@@ -278,6 +278,15 @@ namespace CatGame.Tests
             Assert.Equal(food, game.Food);
             Assert.Equal("已达到最大上限, 请选择升级猫咪！", game.Text("Main/Canvas/tishixinxi"));
             Assert.Empty(game.Exceptions);
+
+            // Fewer than five cats: a cap of 3 gives the top bonus, 6.
+            game = new Game(1).Start();
+            Buy(game, 3);
+            game.Get<fps>("Main Camera").enabled = false;
+            game.Get<fps>("Main Camera").m_CurrentFps = 20;
+            game.Run("seconds 125");
+            Assert.Equal(new[] { 3f, 6f }, new[] { game.Jumao.限制数量, game.Jumao.系统增益 });
+            Assert.Empty(game.Exceptions);
         }
 
         // Job 24: the start screen's drifting particles (newLizi, downXiaoshi); the rising food
