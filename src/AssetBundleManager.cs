@@ -85,7 +85,7 @@ public class AssetBundleManager : MonoBehaviour
         // from m_LoadingAssetPath.
         AssetBundle manifestAB = AssetBundle.LoadFromFile(m_LoadingAssetPath + GetPlatformName());
 
-        m_AssetBundleManifest = manifestAB.mainAsset as AssetBundleManifest;
+        m_AssetBundleManifest = manifestAB.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
     }
 
     public AssetBundleCreateRequest LoadAssetBundleAsync(AssetBundleNames assetBundleName)

@@ -76,7 +76,6 @@ namespace UnityEngine
     public class AssetBundle : Object
     {
         readonly List<string> assetNames = new List<string>();
-        public Object mainAsset { get; private set; }
 
         public static AssetBundle LoadFromFile(string path)
         {
@@ -84,8 +83,6 @@ namespace UnityEngine
             var bundle = new AssetBundle { name = Path.GetFileName(path) };
             foreach (string line in File.ReadAllLines(path))
                 if (line.Trim().Length > 0) bundle.assetNames.Add(line.Trim());
-            if (Path.GetFileName(path) == Path.GetFileName(Path.GetDirectoryName(path)))
-                bundle.mainAsset = new AssetBundleManifest { name = "AssetBundleManifest" };
             return bundle;
         }
         public static AssetBundleCreateRequest LoadFromFileAsync(string path)
