@@ -63,29 +63,28 @@ public class MaoJiao : MonoBehaviour
 
     public void gaibian()
     {
-        // Values 0-49 pick clip 0; 50, 65, 80 and 95 match no branch, so the previous clip is
-        // replayed.
+        // Values 0-49 pick clip 0, 50-64 clip 1, 65-79 clip 2, 80-94 clip 3 and 95-99 clip 4.
         int rand = Random.Range(0, 100);
         if (rand < 50)
         {
             mySource.clip = maojiao[0];
         }
-        if (rand > 50 && rand < 65)
+        if (rand >= 50 && rand < 65)
         {
             mySource.clip = maojiao[1];
 
         }
-        if (rand > 65 && rand < 80)
+        if (rand >= 65 && rand < 80)
         {
             mySource.clip = maojiao[2];
 
         }
-        if (rand > 80 && rand < 95)
+        if (rand >= 80 && rand < 95)
         {
             mySource.clip = maojiao[3];
 
         }
-        if (rand > 95&&rand<100)
+        if (rand >= 95&&rand<100)
         {
             mySource.clip = maojiao[4];
 
