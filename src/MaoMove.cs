@@ -491,9 +491,7 @@ public class MaoMove : MonoBehaviour
 
 
 		var a = transform.position - terget;
-		// Compares only the sum x+y, so offsets that cancel, such as (0.5, -0.5), also count as
-		// arrived.
-		if (Mathf.Abs(a.x + a.y) <= 0.08 && !standKey)
+		if (Mathf.Abs(a.x) + Mathf.Abs(a.y) <= 0.08 && !standKey)
 		{
 			standKey = true;
 			changeRunState(0);
@@ -669,6 +667,7 @@ public class MaoMove : MonoBehaviour
 			// Experience is cleared on reaching the cap, so scale falls back to the star-only
 			// share.
 			经验 = 0;
+			同步身体大小();
 		}
 
 		jumao.GetComponent<Main_Jumao>().GMmanager.saveData();
