@@ -161,7 +161,7 @@ public class startGame : MonoBehaviour
         }
         else
         {
-            Color newCol = new Color(168f, 168f, 168f);
+            Color newCol = new Color(168f / 255f, 168f / 255f, 168f / 255f);
             GameObject.Find("加载动画").transform.Find("Image").GetComponent<Image>().GetComponent<Image>().color = newCol;
             // Integer Random.Range excludes the upper bound, so this picks 0 to 4.
             switch (Random.Range(0, 5))
