@@ -1576,12 +1576,12 @@ public class GameMain : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets exactly one day of auto mode and then toggles the white cat. If the white cat's auto
+    /// Adds one day of auto mode and then toggles the white cat. If the white cat's auto
     /// flag was already on, this call turns it off.
     /// </summary>
     public void 增加自动出征1天()
     {
-        自动 = 1;
+        自动++;
         开启自动(1);
     }
 
