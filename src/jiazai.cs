@@ -35,14 +35,14 @@ public class jiazai : MonoBehaviour
 
 
         // The fade-in runs only while the slider is under 0.1, which is the first 20 steps at the
-        // default 0.005. Each step adds 0.1 alpha.
+        // default 0.005. Each step adds 0.1 alpha, up to 1 as the canvas's alpha stops at 1.
         if (slider.value < 0.1f)
         {
 
             this.gameObject.GetComponent<SpriteRenderer>().color = new Color(this.gameObject.GetComponent<SpriteRenderer>().color.r,
                 this.gameObject.GetComponent<SpriteRenderer>().color.g,
                 this.gameObject.GetComponent<SpriteRenderer>().color.b,
-                this.gameObject.GetComponent<SpriteRenderer>().color.a + 0.1f);
+                Mathf.Min(this.gameObject.GetComponent<SpriteRenderer>().color.a + 0.1f, 1f));
             transform.Find("Canvas").GetComponent<CanvasGroup>().alpha += 0.1f;
         }
 
