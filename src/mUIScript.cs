@@ -41,11 +41,11 @@ public class mUIScript : MonoBehaviour
     // 升级界面
     public Vector2[] 目标点 = new Vector2[5];
 
-    public Color 白猫 = new Color(255, 255, 255);
-    public Color 黑猫 = new Color(232, 153, 255);
-    public Color 蓝猫 = new Color(114, 225, 255);
-    public Color 红猫 = new Color(255, 114, 134);
-    public Color 黄猫 = new Color(255, 253, 153);
+    public Color 白猫 = new Color(255 / 255f, 255 / 255f, 255 / 255f);
+    public Color 黑猫 = new Color(232 / 255f, 153 / 255f, 255 / 255f);
+    public Color 蓝猫 = new Color(114 / 255f, 225 / 255f, 255 / 255f);
+    public Color 红猫 = new Color(255 / 255f, 114 / 255f, 134 / 255f);
+    public Color 黄猫 = new Color(255 / 255f, 253 / 255f, 153 / 255f);
 
     public GameObject[] 人物;
 
@@ -904,7 +904,7 @@ public class mUIScript : MonoBehaviour
             GameObject.Find("升级动画").transform.Find("1").GetComponent<Image>().fillAmount = 进化点数;
             // When the next step would pass the target, the current ring snaps to full, so the
             // last ring shows complete before 完成进化 runs.
-            if (进化点数 + 0.166666f > 选择人物)
+            if (进化点数 + 0.0166666f > 选择人物)
             {
                 GameObject.Find("升级动画").transform.Find("1").GetComponent<Image>().fillAmount = 1;
             }
@@ -920,7 +920,7 @@ public class mUIScript : MonoBehaviour
             {
                 GameObject.Find("升级动画").transform.Find("1").GetComponent<Image>().fillAmount = 1;
             }
-            if (进化点数 + 0.166666f > 选择人物)
+            if (进化点数 + 0.0166666f > 选择人物)
             {
                 GameObject.Find("升级动画").transform.Find("2").GetComponent<Image>().fillAmount = 1;
             }
@@ -934,7 +934,7 @@ public class mUIScript : MonoBehaviour
             {
                 GameObject.Find("升级动画").transform.Find("2").GetComponent<Image>().fillAmount = 1;
             }
-            if (进化点数 + 0.166666f > 选择人物)
+            if (进化点数 + 0.0166666f > 选择人物)
             {
                 GameObject.Find("升级动画").transform.Find("3").GetComponent<Image>().fillAmount = 1;
             }
@@ -948,7 +948,7 @@ public class mUIScript : MonoBehaviour
             {
                 GameObject.Find("升级动画").transform.Find("3").GetComponent<Image>().fillAmount = 1;
             }
-            if (进化点数 + 0.166666f > 选择人物)
+            if (进化点数 + 0.0166666f > 选择人物)
             {
                 GameObject.Find("升级动画").transform.Find("4").GetComponent<Image>().fillAmount = 1;
             }
@@ -962,7 +962,7 @@ public class mUIScript : MonoBehaviour
             {
                 GameObject.Find("升级动画").transform.Find("4").GetComponent<Image>().fillAmount = 1;
             }
-            if (进化点数 + 0.166666f > 选择人物)
+            if (进化点数 + 0.0166666f > 选择人物)
             {
                 GameObject.Find("升级动画").transform.Find("5").GetComponent<Image>().fillAmount = 1;
             }
@@ -1204,7 +1204,7 @@ public class mUIScript : MonoBehaviour
         if (进化段音乐 != 进化段音乐1)
         {
 
-            进化段音乐 = 进化段音乐1;
+            进化段音乐1 = 进化段音乐;
         }
     }
 
