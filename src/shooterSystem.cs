@@ -101,7 +101,11 @@ public class shooterSystem : MonoBehaviour
 
     void Update()
     {
-
+        // The key release is polled once a frame; the opponent doesn't read the keyboard.
+        if (对手 == false && Input.GetKeyUp(KeyCode.Z))
+        {
+            shoot();
+        }
     }
 
     public void FixedUpdate()
@@ -216,12 +220,6 @@ public class shooterSystem : MonoBehaviour
             SoundManager.Instance.PlayEffect(SoundName.lingdang, 1f);
             startTime = Time.time;
             gameTime = 15;
-        }
-        // GetKeyUp is polled in FixedUpdate, so a release that falls between physics steps can be
-        // missed or, with several steps in one frame, seen more than once.
-        if (Input.GetKeyUp(KeyCode.Z))
-        {
-            shoot();
         }
         overGamePlay();
         //恢复弹药
@@ -365,8 +363,7 @@ public class shooterSystem : MonoBehaviour
             GameObject.Find("Tanqiu").transform.Find("敌人").gameObject.GetComponent<shooterSystem>().initGameStyle();
             GameObject.Find("Tanqiu").transform.Find("敌人").GetComponent<shooterSystem>().效果 = 效果;
             GameObject.Find("Tanqiu_t").transform.Find("Tanqiu").transform.Find("敌人").transform.localPosition = new Vector3(0.16f,3.7f);
-            // A quaternion of all zeros is not a valid rotation.
-            GameObject.Find("Tanqiu_t").transform.Find("Tanqiu").transform.Find("敌人").transform.rotation = new Quaternion(0,0,0,0);
+            GameObject.Find("Tanqiu_t").transform.Find("Tanqiu").transform.Find("敌人").transform.rotation = Quaternion.identity;
             GameObject.Find("Tanqiu_t").transform.Find("Tanqiu").transform.Find("Canvas").transform.Find("mubiao2").gameObject.SetActive(true);
         }
         //创建子弹
@@ -610,10 +607,10 @@ public class shooterSystem : MonoBehaviour
 
         if (gameType == 2)
         {
-            // In mode 2 the percent is multiplied by 50 before the outcome is chosen, so it also
-            // feeds the win formula above. jsbeishu is only reset in initGameStyle, so it must be
+            // In mode 2 the percent gains 50 points before the outcome is chosen, so it also
+            // feeds the win formula below. jsbeishu is only reset in initGameStyle, so it must be
             // re-initialised before each round.
-            jsbeishu = jsbeishu * 50;
+            jsbeishu = jsbeishu + 50;
             GameObject.Find("Tanqiu").transform.Find("敌人").gameObject.SetActive(false);
             GameObject.Find("Tanqiu_t").transform.Find("Tanqiu").transform.Find("Canvas").transform.Find("mubiao2").gameObject.SetActive(false);
         }
@@ -634,9 +631,9 @@ public class shooterSystem : MonoBehaviour
             GameObject.Find("jiesuan").transform.Find("mianban").transform.Find("chenggong").gameObject.SetActive(false);
             GameObject.Find("jiesuan").transform.Find("mianban").transform.Find("shibai").gameObject.SetActive(true);
             jsbeishu = 60;
-            // A loss always uses 60 percent, so the reward is mbfenshu × 1.6, e.g. 1000 gives
-            // 1600. It does not depend on fenshu.
-            jiangli = (int)(mbfenshu * ((float)jsbeishu / 100.0f)) + mbfenshu;
+            // A loss always uses 60 percent: the shortfall counts at 60 percent, e.g. mbfenshu 1000
+            // and fenshu 400 give 1000 - 600 × 0.6 = 640, below the target.
+            jiangli = (int)((fenshu - mbfenshu) * ((float)jsbeishu / 100.0f)) + mbfenshu;
         }
         // The displayed total is fenshu minus the target and can be negative on a loss.
         temp.transform.Find("zongfen").GetComponent<Text>().text = ((fenshu - mbfenshu) + "");

@@ -65,19 +65,20 @@ namespace CatGame.Tests
             for (int n = 1; n <= 19; n++) game.Run("call " + Mao + "openTishi2 " + n);
             game.Run("seconds 181.1");
             Assert.True(game.Active("jiesuan/mianban/shibai"));
-            Assert.Equal("1760", game.Text("jiesuanshuliang/jiesuanfenshu"));
+            // A loss counts the shortfall at 60 %: 1100 - (1100 - 200) × 0.6, below the target.
+            Assert.Equal("560", game.Text("jiesuanshuliang/jiesuanfenshu"));
 
             game.Run("call " + Mao + "backMain", "frames 1");
             Assert.False(game.Active("Tanqiu_t/Tanqiu"));
             game.Run("seconds 5");
             Assert.Null(GameObject.Find("jiazai(Clone)"));
             Assert.True(game.Active("Main") && game.Active("start"));
-            Assert.Equal(66666 + 1760, game.Food);
+            Assert.Equal(66666 + 560, game.Food);
             Assert.Equal("cirmusic", Sound(game).m_ASBGM.clip.name);
             Assert.Empty(game.Exceptions);
             game.Run("restart");
             game.Start();
-            Assert.Equal(66666 + 1760, game.Food);
+            Assert.Equal(66666 + 560, game.Food);
         }
 
         [Fact]
@@ -161,12 +162,13 @@ namespace CatGame.Tests
 
             game.Run("seconds 60");
             Assert.True(game.Active("jiesuan/mianban/shibai"));
-            Assert.Equal("3520", game.Text("jiesuanshuliang/jiesuanfenshu"));
+            // 2200 - (2200 - 600) × 0.6
+            Assert.Equal("1240", game.Text("jiesuanshuliang/jiesuanfenshu"));
             Assert.False(game.Active("Tanqiu/敌人") || game.Active("Tanqiu/Canvas/mubiao2"));
             Assert.Equal(1, game.GM.gameSize);
             Assert.Equal(0, game.GM.curCZsize);
             game.Run("call " + Mao + "backMain", "seconds 5");
-            Assert.Equal(66666 + 3520, game.Food);
+            Assert.Equal(66666 + 1240, game.Food);
             Assert.Empty(game.Exceptions);
         }
 
@@ -190,8 +192,8 @@ namespace CatGame.Tests
             Assert.True(enemy.fenshu < 3500);
             game.Run("seconds 14.1");
             Assert.True(game.Active("jiesuan/mianban/chenggong"));
-            // 2200 + (3500 - 2200) × (111 × 50) %
-            Assert.Equal("74350", game.Text("jiesuanshuliang/jiesuanfenshu"));
+            // 2200 + (3500 - 2200) × (111 + 50) %
+            Assert.Equal("4293", game.Text("jiesuanshuliang/jiesuanfenshu"));
         }
 
         [Fact]
