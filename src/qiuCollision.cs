@@ -24,7 +24,7 @@ public class qiuCollision : MonoBehaviour
         {
             Destroy(this.gameObject);
         }
-        // Alpha rises by 0.3 per step for the first 0.4 s. After that, a single 2f step takes it
+        // Alpha rises by 0.3 per step, up to 1, for the first 0.4 s. After that, a single 2f step takes it
         // to zero or below, which stops the fade branch.
         if (Time.time - startTime < 0.4f && this.gameObject.GetComponent<SpriteRenderer>().color.a < 255)
         {
@@ -32,7 +32,7 @@ public class qiuCollision : MonoBehaviour
                 this.gameObject.GetComponent<SpriteRenderer>().color.r,
                 this.gameObject.GetComponent<SpriteRenderer>().color.g,
                 this.gameObject.GetComponent<SpriteRenderer>().color.b,
-                this.gameObject.GetComponent<SpriteRenderer>().color.a + 0.3f);
+                Mathf.Min(this.gameObject.GetComponent<SpriteRenderer>().color.a + 0.3f, 1f));
         }
         else if (this.gameObject.GetComponent<SpriteRenderer>().color.a > 0)
         {
