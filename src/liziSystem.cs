@@ -70,6 +70,8 @@ public class liziSystem : MonoBehaviour
                 Instantiate(baozha, this.transform.localPosition, new Quaternion(0, 0, 0, 0));
                 GameObject.Find("mao").gameObject.GetComponent<shooterSystem>().baozha(this.transform.position, 对手, 效果);
                 Destroy(this.gameObject);
+                // Destroy waits for the frame's end; no further physics step explodes it again.
+                enabled = false;
             }
 
             // The ring speeds up because sudu2 itself grows by 0.05 every step. The ring gains
