@@ -1,4 +1,4 @@
-// Jobs 3-7: first run, save and restart; the food counter; buying, merging and feeding cats.
+// First run, save and restart; the food counter; buying, merging and feeding cats.
 using System.IO;
 using System.Linq;
 using LitJson;
@@ -31,7 +31,6 @@ namespace CatGame.Tests
             return Session.Path("maoguanli").GetComponentsInChildren<MaoAward>().Select(a => a.type).OrderBy(t => t).ToArray();
         }
 
-        // Job 3
         [Fact]
         public void FirstRunGivesTheGiftsAndARestartRestoresTheSavedGameAndTheTimeAway()
         {
@@ -101,7 +100,6 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 4
         [Fact]
         public void TheFoodCounterShowsGainsAndSpendingWithARisingNotice()
         {
@@ -153,7 +151,6 @@ namespace CatGame.Tests
             Assert.Equal(66661 * 7, Moudle(game).lockfood);
         }
 
-        // Job 5
         [Fact]
         public void BuyingAWhiteCatSpendsTheTablePriceAndSpawnsIt()
         {
@@ -226,7 +223,6 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 6
         [Fact]
         public void FullStarCatsMergeTwoWhiteToBlackThreeBlackToBlueFourBlueToRed()
         {
@@ -305,7 +301,6 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 7
         [Fact]
         public void HoldingACatFeedsItToFullStarsAndAQuickSecondReleaseOpensAscension()
         {

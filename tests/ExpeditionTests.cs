@@ -11,7 +11,7 @@ namespace CatGame.Tests
         static string Label(Game game, string path) { return game.GM.transform.parent.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
         static string[] Effects() { return SoundManager.Instance.m_ASEffect.OneShots.Select(c => c.name).ToArray(); }
 
-        // Job 10: a white cat held-sent from its button is away 10 s, then walks to the award
+        // A white cat held-sent from its button is away 10 s, then walks to the award
         // point and brings 数值增量 (100) × type 1 × (1 + 总收益 0) food home, and may be sent again.
         [Fact]
         public void ASentCatComesBackAfterItsTimeAndBringsFoodHome()
@@ -41,7 +41,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 11: the first run gives one day of auto mode, which the first daily reset leaves;
+        // The first run gives one day of auto mode, which the first daily reset leaves;
         // the white toggle then sends the white cat by itself (back after 8 s with its food); each
         // later daily reset uses up one day, and an ad buys 3 more.
         [Fact]
@@ -80,7 +80,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 15: the store's expedition entry opens a sent-out match (180 s, target win_size of
+        // The store's expedition entry opens a sent-out match (180 s, target win_size of
         // row 1 = 1100); the PK entry is locked below level 15, and from level 15 uses one of the
         // three daily plays for a free match (60 s, target 2 × 1100).
         [Fact]
@@ -117,7 +117,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 19: the "watch an ad for 一个亿" offer pays guanggaoJiangli's 1e8 + 1e8 × 1 through the
+        // The "watch an ad for 一个亿" offer pays guanggaoJiangli's 1e8 + 1e8 × 1 through the
         // ad stand-in; the food milestone (>= 100000) then prompts, its interstitial pays 6666666
         // (form 0) into the big cat's food, and the next prompt is a later milestone.
         [Fact]
@@ -144,7 +144,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 20: the tutorial shows overlay 1 on the first run and waits; a click on the overlay
+        // The tutorial shows overlay 1 on the first run and waits; a click on the overlay
         // plays its exit animation, after which the next step shows overlay 2, then 3; step 3
         // then waits for two full-star white cats.
         [Fact]

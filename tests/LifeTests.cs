@@ -1,4 +1,4 @@
-// Jobs 21-26: the cats' life, meows, the multiplier and days, effect components, sound, helpers.
+// The cats' life, meows, the multiplier and days, effect components, sound, helpers.
 using System;
 using System.IO;
 using System.Linq;
@@ -41,7 +41,7 @@ namespace CatGame.Tests
             game.Start();
         }
 
-        // Job 21: a cat waits, walks to a random spot with its walking clip, sway and footprints,
+        // A cat waits, walks to a random spot with its walking clip, sway and footprints,
         // stops upright with its idle clip; every cat draws behind the big cat above its ground line.
         [Fact]
         public void CatsWanderWithWalkClipSwayAndFootprintsAndDrawAroundTheBigCat()
@@ -79,7 +79,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 21: the bell (unlocked by the first-run gift) freezes every cat, also one bought
+        // The bell (unlocked by the first-run gift) freezes every cat, also one bought
         // while it rings; a second press lets them wander again.
         [Fact]
         public void TheBellFreezesEveryCatUntilPressedAgain()
@@ -105,7 +105,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 21 (and shengjiMove of job 24): an ascension through the ad turns a white cat into a
+        // An ascension through the ad turns a white cat into a
         // black mimic cat: mimic body and clips, no sway, blinking every 2-6 s; the spent cat's
         // particle is gone after a second.
         [Fact]
@@ -142,7 +142,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 22: the first cat opens nest 1, the fifth nest 2; an open nest meows every 2.5-8 s.
+        // The first cat opens nest 1, the fifth nest 2; an open nest meows every 2.5-8 s.
         [Fact]
         public void NestsOpenWithTheCatCountAndMeowAtRandomIntervals()
         {
@@ -175,7 +175,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 22: entering the pinball closes the nests; they meow again back home and after a restart.
+        // Entering the pinball closes the nests; they meow again back home and after a restart.
         [Fact]
         public void NestsAreSilentDuringPinballAndOpenAgainAfterItAndAfterARestart()
         {
@@ -204,7 +204,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 23: the multiplier's parts from a saved game (level 30 -> 3, form 2 -> 4, two
+        // The multiplier's parts from a saved game (level 30 -> 3, form 2 -> 4, two
         // full-star cats -> 0.2, one mimic cat -> 0.1, 59 days -> 5) and the hourly day counter.
         [Fact]
         public void TheMultiplierAddsItsPartsAndTheDayCounterTicksEveryHour()
@@ -240,7 +240,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 23: days past 60 still give 6.
+        // Days past 60 still give 6.
         [Fact]
         public void TheTimePartIsCappedAtSix()
         {
@@ -251,7 +251,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 23: at 50 fps the watchdog never strikes; on a device under 30 fps, 11 strikes of
+        // At 50 fps the watchdog never strikes; on a device under 30 fps, 11 strikes of
         // 10 s cap the cats at the current count and add 60 / (cap / 5) to the multiplier.
         [Fact]
         public void TheFpsWatchdogCapsTheCatsOnASlowDevice()
@@ -289,7 +289,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 24: the start screen's drifting particles (newLizi, downXiaoshi); the rising food
+        // The start screen's drifting particles (newLizi, downXiaoshi); the rising food
         // notice (tishishangsheng); the sliding store buttons (uiMove); the locked other-game cover.
         [Fact]
         public void StartParticlesFoodNoticeAndStoreButtonsMoveAndFade()
@@ -330,7 +330,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 24: the pinball's effects: trail particles (lizi), the merge burst (hebing) with its
+        // The pinball's effects: trail particles (lizi), the merge burst (hebing) with its
         // pinwheel (fengche) or flying pieces (hebingMove), the explosion of two biggest balls
         // (zidongxiaoshi), the ripple of a bump (qiuCollision), the ball buttons (qiuButton).
         [Fact]
@@ -390,7 +390,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 25: each screen's music and the effects, by clip name from the sound bundle.
+        // Each screen's music and the effects, by clip name from the sound bundle.
         [Fact]
         public void EachScreenPlaysItsMusicAndActionsTheirEffects()
         {
@@ -423,7 +423,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 25: the settings slider sets music, effects and the meows; the volume is kept by a
+        // The settings slider sets music, effects and the meows; the volume is kept by a
         // restart and shown by the pinball's own slider.
         [Fact]
         public void TheVolumeSliderSetsEverySourceAndIsKept()
@@ -447,7 +447,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 26: CoroutineManager runs delays and repeats on bg_map, and a key stops or replaces them.
+        // CoroutineManager runs delays and repeats on bg_map, and a key stops or replaces them.
         [Fact]
         public void CoroutineManagerDelaysRepeatsAndRemovesByKey()
         {
@@ -481,7 +481,7 @@ namespace CatGame.Tests
             Assert.Empty(game.Exceptions);
         }
 
-        // Job 26: AssetBundleManager loads the sound bundle from StreamingAssets (also async, done
+        // AssetBundleManager loads the sound bundle from StreamingAssets (also async, done
         // a frame later) and gives its assets by name; the save is AppConst.GameGlobalFile.
         [Fact]
         public void AssetBundlesLoadAndGiveTheirAssetsAndTheSaveUsesAppConst()

@@ -1,4 +1,4 @@
-// Jobs 8, 9, 16, 17 and 18: feeding the big cat, ascension, timed rewards, popups, settings and store.
+// Feeding the big cat, ascension, timed rewards, popups, settings and store.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
