@@ -844,7 +844,7 @@ public class GameMain : MonoBehaviour
         {
             if (i + 1 >= n)
             {
-                fanhui = new Vector3((float)n, 0, 0);
+                fanhui = new Vector3(n, 0, 0);
                 return fanhui;
             }
             else if (i == 0)
@@ -853,7 +853,7 @@ public class GameMain : MonoBehaviour
                 int maxnum = (int)jsonConfig.experience[(i + 1).ToString()]["exp"];
                 if (nowmubiao >= minnum && nowmubiao < maxnum)
                 {
-                    fanhui = new Vector3((float)i, (float)minnum, (float)maxnum);
+                    fanhui = new Vector3(i, minnum, maxnum);
                     return fanhui;
                 }
             }
@@ -863,7 +863,7 @@ public class GameMain : MonoBehaviour
                 int maxnum = (int)jsonConfig.experience[(i + 1).ToString()]["exp"];
                 if (nowmubiao >= minnum && nowmubiao < maxnum)
                 {
-                    fanhui = new Vector3((float)i, (float)minnum, (float)maxnum);
+                    fanhui = new Vector3(i, minnum, maxnum);
                     return fanhui;
                 }
             }

@@ -285,8 +285,8 @@ public partial class Main_Jumao : MonoBehaviour
 		fullStarCount += (int)vector.x;
 		mimicCount += (int)vector.y;
 		// Each full-star cat adds 0.1 and each mimic cat adds 0.1.
-		满星猫增益 = (float)fullStarCount / 10f;
-		拟态猫增益 = (float)mimicCount / 10f;
+		满星猫增益 = fullStarCount / 10f;
+		拟态猫增益 = mimicCount / 10f;
 		等级增益 = GMmanager.getCurLevel().x / 10f;
 		// At level 50 the level bonus is raised from 5 to 6.
 		if (等级增益 == 5f)
@@ -433,8 +433,8 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public void detectionExpAlter()
 	{
-		base.gameObject.transform.localScale = new Vector3(OldScale.x + OldScale.x * ((float)growUp / BigNum), OldScale.y + OldScale.y * ((float)growUp / BigNum));
-		GameObject.Find("item_caocong").transform.localScale = new Vector3(0.1f + 0.1f * ((float)growUp / BigNum), 0.1f + 0.1f * ((float)growUp / BigNum));
+		base.gameObject.transform.localScale = new Vector3(OldScale.x + OldScale.x * (growUp / BigNum), OldScale.y + OldScale.y * (growUp / BigNum));
+		GameObject.Find("item_caocong").transform.localScale = new Vector3(0.1f + 0.1f * (growUp / BigNum), 0.1f + 0.1f * (growUp / BigNum));
 		// Runs after the scale is set, because the ground offset is derived from localScale.x.
 		setdiPoi();
 	}
@@ -586,7 +586,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public void 检测拟态()
 	{
-		if (GMmanager.getCurLevel().x == (float)maxLevel && 拟态 < 3)
+		if (GMmanager.getCurLevel().x == maxLevel && 拟态 < 3)
 		{
 			拟态++;
 			growUp = 0;
@@ -647,7 +647,7 @@ public partial class Main_Jumao : MonoBehaviour
 			return;
 		}
 		// At max level, feeding advances the form instead of adding growth, until form 3.
-		if (GMmanager.getCurLevel().x == (float)maxLevel)
+		if (GMmanager.getCurLevel().x == maxLevel)
 		{
 			if (拟态 == 3)
 			{
@@ -665,9 +665,9 @@ public partial class Main_Jumao : MonoBehaviour
 		{
 			// z is the growth needed for the next level, so this matches the feed that will reach
 			// it.
-			if (GMmanager.getCurLevel().z == (float)(growUp + 1))
+			if (GMmanager.getCurLevel().z == growUp + 1)
 			{
-				if (GMmanager.getCurLevel().x == (float)maxLevel)
+				if (GMmanager.getCurLevel().x == maxLevel)
 				{
 					xieRuTishi("满级！！！");
 				}
@@ -706,7 +706,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public void longBig()
 	{
-		if (GMmanager.getCurLevel().x == (float)maxLevel)
+		if (GMmanager.getCurLevel().x == maxLevel)
 		{
 			return;
 		}
@@ -726,7 +726,7 @@ public partial class Main_Jumao : MonoBehaviour
 			Vector3 curLevel = GMmanager.getCurLevel();
 			// Fill = (growUp - level start) / (level end - level start). For example, growth 150
 			// between 100 and 200 gives 0.5.
-			float fillAmount = ((float)growUp - curLevel.y) / (curLevel.z - curLevel.y);
+			float fillAmount = (growUp - curLevel.y) / (curLevel.z - curLevel.y);
 			m经验条.GetComponent<Image>().fillAmount = fillAmount;
 		}
 		// Each held feed raises the bar's alpha by a quarter until it is fully opaque.
@@ -745,7 +745,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public void newLongBig()
 	{
-		if (GMmanager.getCurLevel().x == (float)maxLevel)
+		if (GMmanager.getCurLevel().x == maxLevel)
 		{
 			return;
 		}
@@ -824,7 +824,7 @@ public partial class Main_Jumao : MonoBehaviour
 	{
 		// The reward is 1e8 plus 1e8 times the form number once level and form are both above 0,
 		// otherwise plus 1e8. For example, form 3 gives 4e8, which still fits in an int.
-		int reward = 100000000 + 100000000 * ((GMmanager.getCurLevel().x / 10f * (float)拟态 > 0f) ? 拟态 : 1);
+		int reward = 100000000 + 100000000 * ((GMmanager.getCurLevel().x / 10f * 拟态 > 0f) ? 拟态 : 1);
 		GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas")
 			.transform.Find("jiangli")
 			.gameObject.SetActive(value: true);

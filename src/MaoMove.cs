@@ -509,7 +509,7 @@ public class MaoMove : MonoBehaviour
 			lizistart = Time.time;
 
 
-			GameObject go = (GameObject)Instantiate(xiaoguo);
+			GameObject go = Instantiate(xiaoguo);
 			go.transform.position = new Vector3(transform.position.x, transform.position.y);
 
 

@@ -21,7 +21,7 @@ public class hebing : MonoBehaviour {
 		}else{
 			// Twelve pieces 30 degrees apart make one full circle.
 			for(int i = 0; i < 12; i++){
-				GameObject go = (GameObject) Instantiate (kuai, this.transform.position, new Quaternion (0, 0,0,0));
+				GameObject go = Instantiate (kuai, this.transform.position, new Quaternion (0, 0,0,0));
 				//获取方向
 				float raDd = angle * Mathf.PI / 180;
 				float x = Mathf.Cos(raDd);

@@ -26,7 +26,7 @@ public int size = 500;
 
 			SoundManager.Instance.PlayEffect(SoundName.chidongxi,1f);
 
-			GameObject go =(GameObject) Instantiate(daoju);
+			GameObject go = Instantiate(daoju);
 			go.gameObject.SetActive(true);
 			go.transform.localPosition= new Vector3(this.transform.localPosition.x,this.transform.localPosition.y+0.1f);
 			go.GetComponent<ItemMove> ().isMove = true;
