@@ -731,8 +731,7 @@ public class GameMain : MonoBehaviour
         {
             n = 1;
         }
-        JsonData temp = jsonConfig.boll_award[n.ToString()];
-        DQbeishu = (int)temp["surpass"];
+        DQbeishu = (int)jsonConfig.boll_award[n.ToString()]["surpass"];
         return DQbeishu;
     }
 
@@ -870,7 +869,7 @@ public class GameMain : MonoBehaviour
         }
         // Reached only when experience is empty (n = 0): then i + 1 >= n at once, so it returns
         // (0, 0, 0) from inside the loop. This line is just a fallback for the compiler.
-        return fanhui = new Vector3();
+        return new Vector3();
     }
     
 	public int 总游戏时间判断;

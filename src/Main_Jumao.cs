@@ -293,8 +293,7 @@ public partial class Main_Jumao : MonoBehaviour
 		{
 			等级增益 = 6f;
 		}
-		float mimicBonus = (float)((拟态 != 0) ? (拟态 * 2) : 0);
-		拟态收益 = mimicBonus;
+		拟态收益 = (拟态 != 0) ? (拟态 * 2) : 0;
 		// Integer division, so day 59 gives 5 and day 60 or later gives 6.
 		时间增益 = ((GMmanager.总游戏时间 / 10 > 6) ? 6 : (GMmanager.总游戏时间 / 10));
 		总收益 = 等级增益 + 拟态收益 + 满星猫增益 + 拟态猫增益 + 时间增益 + 系统增益;
@@ -453,8 +452,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public int getBaimaoNum()
 	{
-		int level = 0;
-		level = ((mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao);
+		int level = (mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao;
 		if (level == 0)
 		{
 			level = 1;
@@ -464,8 +462,7 @@ public partial class Main_Jumao : MonoBehaviour
 
 	public int getHeimaoNum()
 	{
-		int level = 0;
-		level = ((mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao);
+		int level = (mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao;
 		if (level == 0)
 		{
 			level = 1;
@@ -475,8 +472,7 @@ public partial class Main_Jumao : MonoBehaviour
 
 	public int getLanmaoNum()
 	{
-		int level = 0;
-		level = ((mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao);
+		int level = (mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao;
 		if (level == 0)
 		{
 			level = 1;
@@ -486,8 +482,7 @@ public partial class Main_Jumao : MonoBehaviour
 
 	public int getHongmaoNum()
 	{
-		int level = 0;
-		level = ((mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao);
+		int level = (mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao;
 		if (level == 0)
 		{
 			level = 1;
@@ -501,8 +496,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public int getHuangmaoNum(int sizes)
 	{
-		int level = 0;
-		level = ((mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao);
+		int level = (mZhi.mao > 限制数量) ? 限制数量 : mZhi.mao;
 		if (mZhi.mao == 0)
 		{
 			level = 1;
@@ -516,14 +510,12 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public int getJumaoNum()
 	{
-		int level = 0;
-		level = ((growUp > 5000) ? 5000 : growUp);
+		int level = (growUp > 5000) ? 5000 : growUp;
 		if (level == 0)
 		{
 			level = 1;
 		}
-		int cost = 0;
-		cost = (int)GMmanager.jsonConfig.jumao[level.ToString()]["jumao"];
+		int cost = (int)GMmanager.jsonConfig.jumao[level.ToString()]["jumao"];
 		if (拟态 == 1)
 		{
 			cost *= 10;
@@ -761,9 +753,8 @@ public partial class Main_Jumao : MonoBehaviour
 			m经验条.transform.localScale = new Vector3(1f + (base.gameObject.transform.localScale.x - 0.5f), 1f + (base.gameObject.transform.localScale.y - 0.5f));
 			m经验条.GetComponent<CanvasGroup>().alpha = 0f;
 		}
-		Vector2 vector = WorldToUGUIPosition(GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas")
+		m经验条.transform.localPosition = WorldToUGUIPosition(GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas")
 			.GetComponent<RectTransform>(), GameObject.Find("Main Camera").GetComponent<Camera>(), base.gameObject.transform.position);
-		m经验条.transform.localPosition = vector;
 	}
 
 	public void exitBig()
@@ -1846,32 +1837,27 @@ public partial class Main_Jumao : MonoBehaviour
 		int slot = 0;
 		for (int i = 0; i < baimaoList.Count; i++)
 		{
-			Main_Jumao.MaoXinXi mMaoXinXi = (Main_Jumao.MaoXinXi)baimaoList[i];
-			base.gameObject.GetComponent<Layout>().maoObj[slot] = mMaoXinXi.obj;
+			base.gameObject.GetComponent<Layout>().maoObj[slot] = ((Main_Jumao.MaoXinXi)baimaoList[i]).obj;
 			slot++;
 		}
 		for (int j = 0; j < heimaoList.Count; j++)
 		{
-			Main_Jumao.MaoXinXi mMaoXinXi2 = (Main_Jumao.MaoXinXi)heimaoList[j];
-			base.gameObject.GetComponent<Layout>().maoObj[slot] = mMaoXinXi2.obj;
+			base.gameObject.GetComponent<Layout>().maoObj[slot] = ((Main_Jumao.MaoXinXi)heimaoList[j]).obj;
 			slot++;
 		}
 		for (int k = 0; k < lanmaoList.Count; k++)
 		{
-			Main_Jumao.MaoXinXi mMaoXinXi3 = (Main_Jumao.MaoXinXi)lanmaoList[k];
-			base.gameObject.GetComponent<Layout>().maoObj[slot] = mMaoXinXi3.obj;
+			base.gameObject.GetComponent<Layout>().maoObj[slot] = ((Main_Jumao.MaoXinXi)lanmaoList[k]).obj;
 			slot++;
 		}
 		for (int l = 0; l < hongmaoList.Count; l++)
 		{
-			Main_Jumao.MaoXinXi mMaoXinXi4 = (Main_Jumao.MaoXinXi)hongmaoList[l];
-			base.gameObject.GetComponent<Layout>().maoObj[slot] = mMaoXinXi4.obj;
+			base.gameObject.GetComponent<Layout>().maoObj[slot] = ((Main_Jumao.MaoXinXi)hongmaoList[l]).obj;
 			slot++;
 		}
 		for (int m = 0; m < huangmaoList.Count; m++)
 		{
-			Main_Jumao.MaoXinXi mMaoXinXi5 = (Main_Jumao.MaoXinXi)huangmaoList[m];
-			base.gameObject.GetComponent<Layout>().maoObj[slot] = mMaoXinXi5.obj;
+			base.gameObject.GetComponent<Layout>().maoObj[slot] = ((Main_Jumao.MaoXinXi)huangmaoList[m]).obj;
 			slot++;
 		}
 	}
@@ -2617,8 +2603,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public float 总倍数()
 	{
-		float result = 1f;
 		GMmanager.getCurLevel();
-		return result + 总收益;
+		return 1f + 总收益;
 	}
 }

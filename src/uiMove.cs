@@ -22,7 +22,6 @@ public class uiMove : MonoBehaviour
 
     void FixedUpdate()
     {
-        Vector3 v3 = transform.position;
         // MoveTowards never overshoots. With speedUp 100, the button moves at most 100 units per
         // second.
         transform.localPosition = Vector3.MoveTowards(transform.localPosition, terget, Time.deltaTime * speedUp);
@@ -35,7 +34,6 @@ public class uiMove : MonoBehaviour
         }
 
         Color newCol;
-        newCol = new Color();
         newCol = gameObject.GetComponent<Image>().color;
         // 0.0041667 ≈ 1/240: a coordinate of 240 gives alpha 1, 0 gives alpha 0, and 250 gives
         // about 1.04.
@@ -43,7 +41,6 @@ public class uiMove : MonoBehaviour
         gameObject.GetComponent<Image>().color = newCol;
 
         Color newCol2;
-        newCol2 = new Color();
         newCol2 = gameObject.transform.Find("Text").GetComponent<Text>().color;
         newCol2.a = newCol.a;
         gameObject.transform.Find("Text").GetComponent<Text>().color = newCol2;
