@@ -269,21 +269,21 @@ public partial class Main_Jumao : MonoBehaviour
 		}
 		int fullStarCount = 0;
 		int mimicCount = 0;
-		Vector2 vector = 计算满星(baimaoList);
-		fullStarCount += (int)vector.x;
-		mimicCount += (int)vector.y;
-		vector = 计算满星(heimaoList);
-		fullStarCount += (int)vector.x;
-		mimicCount += (int)vector.y;
-		vector = 计算满星(lanmaoList);
-		fullStarCount += (int)vector.x;
-		mimicCount += (int)vector.y;
-		vector = 计算满星(hongmaoList);
-		fullStarCount += (int)vector.x;
-		mimicCount += (int)vector.y;
-		vector = 计算满星(huangmaoList);
-		fullStarCount += (int)vector.x;
-		mimicCount += (int)vector.y;
+		Vector2 counts = 计算满星(baimaoList);
+		fullStarCount += (int)counts.x;
+		mimicCount += (int)counts.y;
+		counts = 计算满星(heimaoList);
+		fullStarCount += (int)counts.x;
+		mimicCount += (int)counts.y;
+		counts = 计算满星(lanmaoList);
+		fullStarCount += (int)counts.x;
+		mimicCount += (int)counts.y;
+		counts = 计算满星(hongmaoList);
+		fullStarCount += (int)counts.x;
+		mimicCount += (int)counts.y;
+		counts = 计算满星(huangmaoList);
+		fullStarCount += (int)counts.x;
+		mimicCount += (int)counts.y;
 		// Each full-star cat adds 0.1 and each mimic cat adds 0.1.
 		满星猫增益 = fullStarCount / 10f;
 		拟态猫增益 = mimicCount / 10f;
@@ -776,8 +776,8 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public static Vector2 WorldToUGUIPosition(RectTransform canvasRectTransform, Camera camera, Vector3 worldPosition)
 	{
-		Vector2 vector = camera.WorldToViewportPoint(worldPosition);
-		return new Vector2(canvasRectTransform.rect.width * vector.x - canvasRectTransform.rect.width / 2f, canvasRectTransform.rect.height * vector.y - canvasRectTransform.rect.height / 2f);
+		Vector2 viewport = camera.WorldToViewportPoint(worldPosition);
+		return new Vector2(canvasRectTransform.rect.width * viewport.x - canvasRectTransform.rect.width / 2f, canvasRectTransform.rect.height * viewport.y - canvasRectTransform.rect.height / 2f);
 	}
 
 	public void ceshiAddGrow()
@@ -939,7 +939,7 @@ public partial class Main_Jumao : MonoBehaviour
 			xieRuTishi("已达到最大上限, 请选择升级猫咪！");
 			return;
 		}
-		Vector2 vector = base.gameObject.transform.position;
+		Vector2 mergePos = base.gameObject.transform.position;
 		int heimaoNum = getHeimaoNum();
 		if (heimaoNum >= mZhi.ziyuan)
 		{
@@ -991,7 +991,7 @@ public partial class Main_Jumao : MonoBehaviour
 					{
 						continue;
 					}
-					vector = new Vector2(firstCat.transform.position.x, firstCat.transform.position.y);
+					mergePos = new Vector2(firstCat.transform.position.x, firstCat.transform.position.y);
 					firstCat.GetComponent<maoButton>().消失();
 					UnityEngine.Object.Destroy(firstCat);
 					baimaoList.RemoveAt(j);
@@ -1009,7 +1009,7 @@ public partial class Main_Jumao : MonoBehaviour
 								baimaoList.RemoveAt(k);
 								GameObject particle = UnityEngine.Object.Instantiate(shengjilizi[0]);
 								particle.transform.position = new Vector3(otherPos.x, otherPos.y);
-								particle.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+								particle.GetComponent<shengjiMove>().mubiaodian = new Vector2(mergePos.x, mergePos.y);
 								break;
 							}
 						}
@@ -1033,12 +1033,12 @@ public partial class Main_Jumao : MonoBehaviour
 			// that case no food is charged.
 			if (jilv((int)heimao.y))
 			{
-				addHuangmao(vector);
+				addHuangmao(mergePos);
 				return;
 			}
 			base.gameObject.GetComponent<MaoMoudle>().reduceFood(heimaoNum);
 			heimao.y += 1f;
-			GameObject newCat = newMao(1, vector);
+			GameObject newCat = newMao(1, mergePos);
 			newCat.GetComponent<MaoMove>().shengjixiaoguo();
 			if (GameObject.Find("storeBack") != null)
 			{
@@ -1067,7 +1067,7 @@ public partial class Main_Jumao : MonoBehaviour
 			return;
 		}
 		int lanmaoNum = getLanmaoNum();
-		Vector2 vector = default(Vector2);
+		Vector2 mergePos = default(Vector2);
 		if (lanmaoNum >= mZhi.ziyuan)
 		{
 			奖励窗口写入("资源不足, 是否观看广告以获得 一个亿 资源？", 蓝猫升级看广告, 41);
@@ -1114,7 +1114,7 @@ public partial class Main_Jumao : MonoBehaviour
 					{
 						continue;
 					}
-					vector = new Vector2(firstCat.transform.position.x, firstCat.transform.position.y);
+					mergePos = new Vector2(firstCat.transform.position.x, firstCat.transform.position.y);
 					firstCat.GetComponent<maoButton>().消失();
 					UnityEngine.Object.Destroy(firstCat);
 					heimaoList.RemoveAt(j);
@@ -1134,7 +1134,7 @@ public partial class Main_Jumao : MonoBehaviour
 									heimaoList.RemoveAt(l);
 									GameObject particle = UnityEngine.Object.Instantiate(shengjilizi[1]);
 									particle.transform.position = new Vector3(otherPos.x, otherPos.y);
-									particle.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+									particle.GetComponent<shengjiMove>().mubiaodian = new Vector2(mergePos.x, mergePos.y);
 									break;
 								}
 							}
@@ -1155,12 +1155,12 @@ public partial class Main_Jumao : MonoBehaviour
 			}
 			if (jilv((int)lanmao.y))
 			{
-				addHuangmao(vector);
+				addHuangmao(mergePos);
 				return;
 			}
 			base.gameObject.GetComponent<MaoMoudle>().reduceFood(lanmaoNum);
 			lanmao.y += 1f;
-			GameObject newCat = newMao(2, vector);
+			GameObject newCat = newMao(2, mergePos);
 			newCat.GetComponent<MaoMove>().shengjixiaoguo();
 			if (GameObject.Find("storeBack") != null)
 			{
@@ -1189,7 +1189,7 @@ public partial class Main_Jumao : MonoBehaviour
 			return;
 		}
 		int hongmaoNum = getHongmaoNum();
-		Vector2 vector = default(Vector2);
+		Vector2 mergePos = default(Vector2);
 		if (hongmaoNum >= mZhi.ziyuan)
 		{
 			奖励窗口写入("资源不足, 是否观看广告以获得 一个亿 资源？", 红猫升级看广告, 41);
@@ -1236,7 +1236,7 @@ public partial class Main_Jumao : MonoBehaviour
 					{
 						continue;
 					}
-					vector = new Vector2(firstCat.transform.position.x, firstCat.transform.position.y);
+					mergePos = new Vector2(firstCat.transform.position.x, firstCat.transform.position.y);
 					firstCat.GetComponent<maoButton>().消失();
 					UnityEngine.Object.Destroy(firstCat);
 					lanmaoList.RemoveAt(j);
@@ -1256,7 +1256,7 @@ public partial class Main_Jumao : MonoBehaviour
 									lanmaoList.RemoveAt(l);
 									GameObject particle = UnityEngine.Object.Instantiate(shengjilizi[2]);
 									particle.transform.position = new Vector3(otherPos.x, otherPos.y);
-									particle.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+									particle.GetComponent<shengjiMove>().mubiaodian = new Vector2(mergePos.x, mergePos.y);
 									break;
 								}
 							}
@@ -1277,12 +1277,12 @@ public partial class Main_Jumao : MonoBehaviour
 			}
 			if (jilv((int)hongmao.y))
 			{
-				addHuangmao(vector);
+				addHuangmao(mergePos);
 				return;
 			}
 			base.gameObject.GetComponent<MaoMoudle>().reduceFood(hongmaoNum);
 			hongmao.y += 1f;
-			GameObject newCat = newMao(3, vector);
+			GameObject newCat = newMao(3, mergePos);
 			newCat.GetComponent<MaoMove>().shengjixiaoguo();
 			if (GameObject.Find("storeBack") != null)
 			{
@@ -2004,20 +2004,20 @@ public partial class Main_Jumao : MonoBehaviour
 		}
 		for (int j = 0; j < total; j++)
 		{
-			bool isJumao = false;
+			bool isMimic = false;
 			if (mimicLeft > 0)
 			{
-				isJumao = true;
+				isMimic = true;
 				mimicLeft--;
 			}
 			if (j < outCount)
 			{
 				GameMain.CZMaoXinXi cZMaoXinXi = Array.FindAll((GameMain.CZMaoXinXi[])GMmanager.chuzhengdemao.ToArray(typeof(GameMain.CZMaoXinXi)), (GameMain.CZMaoXinXi cz) => cz.type == mao)[j];
-				initAddmao(cZMaoXinXi.type - 1, cZMaoXinXi.dian, isJumao);
+				initAddmao(cZMaoXinXi.type - 1, cZMaoXinXi.dian, isMimic);
 			}
 			else
 			{
-				initAddmao(mao - 1, 0, isJumao);
+				initAddmao(mao - 1, 0, isMimic);
 			}
 		}
 	}
@@ -2109,13 +2109,13 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public void 增加猫经验(GameObject 猫)
 	{
-		MaoMove component = 猫.GetComponent<MaoMove>();
+		MaoMove move = 猫.GetComponent<MaoMove>();
 		if (猫.GetComponent<MaoMove>().星级 >= 猫.GetComponent<MaoAward>().type + 1)
 		{
 			SoundManager.Instance.PlayEffect(SoundName.feifacaozuo);
 			return;
 		}
-		if (component.经验 >= component.最大经验)
+		if (move.经验 >= move.最大经验)
 		{
 			return;
 		}
@@ -2134,7 +2134,7 @@ public partial class Main_Jumao : MonoBehaviour
 		{
 			cost *= 猫.GetComponent<MaoMove>().星级 + 1;
 		}
-		if (component.拟态 != 0)
+		if (move.拟态 != 0)
 		{
 			cost *= 10;
 		}
@@ -2147,7 +2147,7 @@ public partial class Main_Jumao : MonoBehaviour
 		base.gameObject.GetComponent<MaoMoudle>().reduceFood(cost);
 		// A star is added only on the feed that makes exp equal max. Exp then resets to 0 in both
 		// branches.
-		if (component.经验 != component.最大经验)
+		if (move.经验 != move.最大经验)
 		{
 			return;
 		}

@@ -496,9 +496,9 @@ public class shooterSystem : MonoBehaviour
         // Atan2 is called with x first, so the angle is measured from the +y axis. The Sin and Cos
         // that follow rebuild a unit vector, e.g. an offset of (3, 4) gives (0.6, 0.8), so launch
         // force does not depend on how far away mubiao is.
-        float startPoint = Mathf.Atan2((mubiao.x - begin.x), (mubiao.y - begin.y));
-        zhixiang.y = Mathf.Cos(startPoint);
-        zhixiang.x = Mathf.Sin(startPoint);
+        float angle = Mathf.Atan2((mubiao.x - begin.x), (mubiao.y - begin.y));
+        zhixiang.y = Mathf.Cos(angle);
+        zhixiang.x = Mathf.Sin(angle);
 
         //减少分数
         fenshu = fenshu - 50;

@@ -15,14 +15,14 @@ public class upstarMask : MonoBehaviour
 
     public Material mat;
     public int 大小;//通过大小来确定速度
-    float b;
+    float 步长;
     public bool 进入动画;//进入动画
     public bool 退出动画;//退出动画
     public GameMain gm;
     // Start is called before the first frame update
     void Start()
     {
-        b = 5;
+        步长 = 5;
         最大值=200.0f ;
         初始值 = 7.0f;
     }
@@ -54,10 +54,10 @@ public class upstarMask : MonoBehaviour
     {
         if (进入动画)
         {
-            // Each step lowers by b - 0.25 = 4.75. Going from 200 to 7 takes about 41 steps (193 /
+            // Each step lowers by 步长 - 0.25 = 4.75. Going from 200 to 7 takes about 41 steps (193 /
             // 4.75 ≈ 40.6), then the value clamps to 7.
-            float t = mat.GetFloat("_LengthRate") - (b - 0.25f);
-            if (mat.GetFloat("_LengthRate") - (b - 0.25f) > 初始值)
+            float t = mat.GetFloat("_LengthRate") - (步长 - 0.25f);
+            if (mat.GetFloat("_LengthRate") - (步长 - 0.25f) > 初始值)
             {
                 mat.SetFloat("_LengthRate", t);
             }
@@ -71,8 +71,8 @@ public class upstarMask : MonoBehaviour
         {
             // Each step raises by 5. Going from 7 to 200 takes about 39 steps, then the value
             // clamps to 200.
-            float t = mat.GetFloat("_LengthRate") + b;
-            if (mat.GetFloat("_LengthRate") + b < 最大值)
+            float t = mat.GetFloat("_LengthRate") + 步长;
+            if (mat.GetFloat("_LengthRate") + 步长 < 最大值)
             {
                 mat.SetFloat("_LengthRate", t);
             }

@@ -39,18 +39,18 @@ public class zhizhen : MonoBehaviour
 
     public void xia()
     {
-        float qq = Mathf.Abs(slider.value - oldValue);
+        float delta = Mathf.Abs(slider.value - oldValue);
         // A lower value turns the line counterclockwise and a higher one turns it clockwise.
         if (slider.value - oldValue < 0f)
         
         {
-            var angle = qq/.5f * 90f;
+            var angle = delta/.5f * 90f;
             
             maoObj.transform.Find("xian").gameObject.transform.Rotate(new Vector3(0, 0, angle));
         }
         else
         {
-            var angle = qq/.5f * 90f;
+            var angle = delta/.5f * 90f;
             
             maoObj.transform.Find("xian").gameObject.transform.Rotate(new Vector3(0, 0, angle*-1));
         }
