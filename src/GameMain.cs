@@ -867,8 +867,8 @@ public class GameMain : MonoBehaviour
                 }
             }
         }
-        // Reached only when experience is empty (n = 0): then i + 1 >= n at once, so it returns
-        // (0, 0, 0) from inside the loop. This line is just a fallback for the compiler.
+        // Never reached: the loop returns by i = n - 1, and at once with (0, 0, 0) when experience
+        // is empty (n = 0). This line is just a fallback for the compiler.
         return new Vector3();
     }
     
@@ -1127,8 +1127,8 @@ public class GameMain : MonoBehaviour
             资源数量 += 1;
             saveData();
         }
-        // These checks need an exact ad count (5, 15, 30, 50, 100), and they are not else-if, so
-        // one tick can pass through several in a row.
+        // These checks need an exact ad count (5, 15, 30, 50, 100). They are not else-if, but each
+        // needs another count, so at most one of them fires in a tick.
         if (广告次数 == 5 && 广告数量 == 0)
         {
             JumaoScript.奖励窗口写入("恭喜您观看了5次精美的广告, 系统喵喵决定为您再次开放精美的广告增加到6次哦！ 我们一定要66的呢！",看插屏广告 ,41);
@@ -1476,7 +1476,7 @@ public class GameMain : MonoBehaviour
         }
         else if (主界面指引 == 11) {
                 // If auto days already exist, the counter moves on once here and can move on again
-                // below in the same call. It stays on step 11 while fewer than 10 cats exist.
+                // below in the same call. Without auto days it stays on step 11 while fewer than 10 cats exist.
                 if (自动 != 0) {
                 主界面指引 += 1;
             }

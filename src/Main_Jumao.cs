@@ -169,8 +169,8 @@ public partial class Main_Jumao : MonoBehaviour
 
 	/// <summary>
 	/// Sets the starting food prices, the 1500 growth divisor and the cat cap of 60, then builds
-	/// the scene. Each lookup sits in its own try block, so a missing object skips only that step
-	/// and the rest of Start still runs.
+	/// the scene. The lookups after SoundManager.Init sit in try blocks, so a missing object skips
+	/// only its block and the rest of Start still runs.
 	/// </summary>
 	private void Start()
 	{
@@ -2024,8 +2024,8 @@ public partial class Main_Jumao : MonoBehaviour
 
 	public void setdiPoi()
 	{
-		// Form 0 lifts the ground offset by 0.25. Form 1 lowers it by 0.5, and forms 2 and 3 by
-		// 0.6. For example, scale 1.2 in form 0 gives diPoi = -(0.6 - 0.25) = -0.35.
+		// Form 0 lifts the ground offset by 0.25, form 1 by 0.5, and forms 2 and 3 by 0.6.
+		// For example, scale 1.2 in form 0 gives diPoi = -(0.6 - 0.25) = -0.35.
 		float offset = ((拟态 != 0) ? ((拟态 == 1) ? (-0.5f) : ((拟态 == 2) ? (-0.6f) : (-0.6f))) : 0.25f);
 		if (offset > 0f)
 		{
@@ -2426,7 +2426,7 @@ public partial class Main_Jumao : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Does nothing while freezing is not unlocked. A null cat ends the whole pass, so cats in
+	/// Only clears 停止猫咪移动 while freezing is not unlocked. A null cat ends the whole pass, so cats in
 	/// later lists are not restarted.
 	/// </summary>
 	public void 开始所有猫移动(bool 取消指定 = false)

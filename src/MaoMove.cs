@@ -95,9 +95,6 @@ public class MaoMove : MonoBehaviour
 
 	public float di;
 
-	/// <summary>
-	/// Runs the blink timer from zero, so the first blink waits for Time.time to pass 随机眨眼.
-	/// </summary>
 	private void Start()
 	{
 		//重置闲游状态

@@ -46,8 +46,8 @@ public class liziSystem : MonoBehaviour
 
     void FixedUpdate()
     {
-        // Measures Manhattan distance, not straight-line distance. prePoi only moves when a trail
-        // is spawned, so slow drift adds up until it passes 0.05.
+        // Measures Manhattan distance, not straight-line distance. prePoi only moves when newLizi
+        // is called, so slow drift adds up until it passes 0.05.
         if (Mathf.Abs(prePoi.x - this.transform.position.x) + Mathf.Abs(prePoi.y - this.transform.position.y) > 0.05f)
         {
             newLizi();
@@ -269,7 +269,7 @@ public class liziSystem : MonoBehaviour
                         if (collision.gameObject.GetComponent<liziSystem>().对手)
                         {
                             // The score goes to this ball's owner: (type+1)×50, doubled when the
-                            // other ball belongs to the opponent. For type 2 that is 150 or 300.
+                            // other ball belongs to the other side. For type 2 that is 150 or 300.
                             GameObject.Find("敌人").GetComponent<shooterSystem>().addFenshu((type + 1) * 50);
                         }
                         else

@@ -207,8 +207,8 @@ public class mUIScript : MonoBehaviour
     }
     public void gengxinOtherGameClock()
     {
-        // The other-game entry unlocks at level 15 or above. Below that, only the lock flag is
-        // cleared and the visuals are left as they are.
+        // The other-game entry unlocks at level 15 or above. Below that, only the unlock flag
+        // isOpen is cleared and the visuals are left as they are.
         if (GMObj.getCurLevel().x >= 15)
         {
             gameObject.transform.Find("Content").transform.Find("otherGame").GetComponent<otherGameLock>().isOpen = true;
@@ -748,8 +748,8 @@ public class mUIScript : MonoBehaviour
             return;
         }
 
-        // 16666 is the example result here. The amount is taken from the absolute cost so that a
-        // refund and a charge move 升阶保存数量 by the same step.
+        // For example, a cost of 1000000 in form 1 gives 16666 a step. The amount is taken from
+        // the absolute cost so that a refund and a charge move 升阶保存数量 by the same step.
         int 消耗 = Mathf.Abs(升阶消耗数量) / (选择人物 * 60);
 
         // The last step is clamped so that 升阶保存数量 never exceeds |升阶消耗数量|. Only the remaining
@@ -1087,7 +1087,7 @@ public class mUIScript : MonoBehaviour
         }
 
         // GameObject.Find returns null for inactive objects, so these lookups can fail after the
-        // panels are hidden. The catch lets the timer still be disarmed.
+        // panels are hidden. The timer is disarmed first, and the catch lets the rest still run.
         if (pre动画 > 0 && Time.time - pre动画 > 1)
         {
             pre动画 = -100;

@@ -110,7 +110,7 @@ public class shooterSystem : MonoBehaviour
 
     public void FixedUpdate()
     {
-        // The opponent returns before the tutorial, timer, display and keyboard code, so only the
+        // The opponent returns before the tutorial, timer and display code, so only the
         // player's instance judges the round end.
         if(对手==true){
             // The opponent fires every 0.2 to 0.5 s, but shoot still applies the ammo, time and
@@ -121,8 +121,8 @@ public class shooterSystem : MonoBehaviour
             }
             if(Time.time > preTime){
                 // The aim target moves by up to 1 slider unit. 连续.x and 连续.y count moves in a row
-                // in each direction, so no more than 3 go the same way. When both counts are at 3,
-                // neither branch runs and the old target is kept.
+                // in each direction, so no more than 3 go the same way. When 连续.y is at 3 and the
+                // draw is 50 or less, neither branch runs and the old target is kept.
                 if(Random.Range(0,100)>50 && 连续.x<3){
                     正负 = false;
                     move = GameObject.Find("敌人").transform.Find("xian").GetComponent<zhizhen>().slider.value - Random.Range(0f,1f);
