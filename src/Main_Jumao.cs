@@ -253,7 +253,7 @@ public partial class Main_Jumao : MonoBehaviour
 	/// </summary>
 	public int 获得拟态猫数量()
 	{
-		return 0 + (int)计算满星(baimaoList).y + (int)计算满星(heimaoList).y + (int)计算满星(lanmaoList).y + (int)计算满星(hongmaoList).y + (int)计算满星(huangmaoList).y;
+		return (int)计算满星(baimaoList).y + (int)计算满星(heimaoList).y + (int)计算满星(lanmaoList).y + (int)计算满星(hongmaoList).y + (int)计算满星(huangmaoList).y;
 	}
 
 	/// <summary>
@@ -2029,11 +2029,11 @@ public partial class Main_Jumao : MonoBehaviour
 		float offset = ((拟态 != 0) ? ((拟态 == 1) ? (-0.5f) : ((拟态 == 2) ? (-0.6f) : (-0.6f))) : 0.25f);
 		if (offset > 0f)
 		{
-			diPoi = 0f - (base.gameObject.transform.localScale.x / 2f - offset);
+			diPoi = -(base.gameObject.transform.localScale.x / 2f - offset);
 		}
 		if (offset < 0f)
 		{
-			diPoi = 0f - base.gameObject.transform.localScale.x / 2f + Mathf.Abs(offset);
+			diPoi = -base.gameObject.transform.localScale.x / 2f + Mathf.Abs(offset);
 		}
 		base.gameObject.GetComponent<Layout>().diPoi = diPoi;
 	}
