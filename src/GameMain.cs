@@ -1476,7 +1476,8 @@ public class GameMain : MonoBehaviour
         }
         else if (主界面指引 == 11) {
                 // If auto days already exist, the counter moves on once here and can move on again
-                // below in the same call. Without auto days it stays on step 11 while fewer than 10 cats exist.
+                // below in the same call. Without auto days it stays on step 11 while fewer than 10
+                // cats exist.
                 if (自动 != 0) {
                 主界面指引 += 1;
             }

@@ -2426,8 +2426,8 @@ public partial class Main_Jumao : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only clears 停止猫咪移动 while freezing is not unlocked. A null cat ends the whole pass, so cats in
-	/// later lists are not restarted.
+	/// Only clears 停止猫咪移动 while freezing is not unlocked. A null cat ends the whole pass, so
+	/// cats in later lists are not restarted.
 	/// </summary>
 	public void 开始所有猫移动(bool 取消指定 = false)
 	{

@@ -79,7 +79,8 @@ public class startGame : MonoBehaviour
             else
             {
                 // Entering the main game: the SoundManager music and effect sources, this object's
-                // sound and the meows (GameMain.setMusicValue) are set to 0, and the loading sound plays.
+                // sound and the meows (GameMain.setMusicValue) are set to 0, and the loading sound
+                // plays.
                 GameObject.Find("加载动画").GetComponent<Animator>().enabled = true;
                 GameObject.Find("加载动画").GetComponent<Animator>().Play("加载界面2");
                 打开加载插图(true);
